@@ -385,6 +385,18 @@ public class menubutton : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The name dialog's end-edit handler: takes the typed name, saves it and closes the dialog.
+	/// </summary>
+	public void syanameK(string s)
+	{
+		syaname = s;
+		PlayerPrefs.SetString("syanamePP", syaname);
+		syanameH();
+		MenuObj[16].SetActive(value: false);
+		kikanntome = 0;
+	}
+
+	/// <summary>
 	/// Refreshes the weekday banner, grants the daily login bonus on the first check of a new
 	/// calendar day, and redraws the training labels.
 	/// </summary>
