@@ -93,7 +93,7 @@ public static class Program
 		}
 	}
 
-	/// <summary>Calls a public handler of a live component as its button would.</summary>
+	/// <summary>Calls a public handler of a live component on a shown object, as its button would.</summary>
 	public static void Click(string target, string argument)
 	{
 		int dot = target.LastIndexOf('.');
@@ -106,15 +106,16 @@ public static class Program
 			index = int.Parse(typeName.Substring(bracket + 1, typeName.Length - bracket - 2));
 			typeName = typeName.Substring(0, bracket);
 		}
-		if (typeName == "shop" && methodName.StartsWith("shop"))
+		if (typeName == "shop" && methodName.Length == 5 && methodName.StartsWith("shop"))
 		{
 			throw new InvalidOperationException(methodName + " runs only for a paid purchase");
 		}
-		Component component = Engine.Live<Component>().Where(c => c.GetType().Name == typeName).ElementAtOrDefault(index - 1);
+		Component component = Engine.Live<Component>().Where(c => c.GetType().Name == typeName && c.gameObject.activeInHierarchy).ElementAtOrDefault(index - 1);
 		if (component == null) throw new InvalidOperationException("no " + typeName + "[" + index + "] in the scene");
 		MethodInfo method = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
 			.FirstOrDefault(m => m.Name == methodName && m.GetParameters().Length == (argument == null ? 0 : 1));
 		if (method == null) throw new InvalidOperationException("no " + typeName + "." + methodName);
+		if (!Scenes.Pressable(component, methodName)) throw new InvalidOperationException(typeName + "." + methodName + ": its button is covered or hidden");
 		object[] args = argument == null ? null
 			: new[] { Convert.ChangeType(argument, method.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 		method.Invoke(component, args);

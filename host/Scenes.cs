@@ -17,7 +17,13 @@ public static class Scenes
 
 	public static void Build(string scene)
 	{
-		Resources.Register("Prefabs/ButtonHakennAss", () => Make<hakennitirann>("ButtonHakennAss"));
+		Resources.Register("Prefabs/ButtonHakennAss", () =>
+		{
+			// The entry's id is its row offset: idH + 1 is the job it shows.
+			GameObject entry = Make<hakennitirann>("ButtonHakennAss");
+			entry.GetComponent<hakennitirann>().id = 1;
+			return entry;
+		});
 		Resources.Register("Prefabs/ButtonBatoAss", () => Make<batoitirann>("ButtonBatoAss"));
 		Resources.Register("Prefabs/FileButton", () => Make<Fileitirann>("FileButton"));
 		Resources.Register("Prefabs/Barunn", () => Make<BarunnKo>("Barunn"));
@@ -47,14 +53,23 @@ public static class Scenes
 
 	static IEnumerable<GameObject> Main()
 	{
-		GameObject controller = Make<menubutton>("ButtonController");
-		Add<suuji>(controller);
+		// suuji loads the counters before menubutton's Start adds the day's login bonus to them.
+		GameObject controller = Make<suuji>("ButtonController");
+		Add<menubutton>(controller);
 		Add<jisseki>(controller);
 		Add<shop>(controller);
 		Add<Barunn>(controller);
 		Add<Moviepop>(controller);
 		yield return controller;
 		menubutton menu = controller.GetComponent<menubutton>();
+		// The collection's row heading is a prefab whose count the script writes before copying it.
+		menu.MenuTxt[15].gameObject.SetActive(false);
+		Resources.Register("Prefabs/ZukannMidasi", () =>
+		{
+			GameObject row = Make<Text>("ZukannMidasi");
+			row.GetComponent<Text>().text = menu.MenuTxt[15].text;
+			return row;
+		});
 		// The lists' containers lie in their panels, so hiding a panel removes its entries.
 		menu.fuuiti3.transform.SetParent(menu.KouseiH[1].transform, false);
 		menu.fuuiti5.transform.SetParent(menu.MenuObj[31].transform, false);
@@ -97,9 +112,19 @@ public static class Scenes
 			Add<UGuiLongPress>(cell);
 			yield return cell;
 		}
-		yield return Make<time>("time");
-		yield return Make<battle>("battle");
-		yield return Make<StorySinario>("StorySinario");
+		GameObject clock = Make<time>("time");
+		// The dispatch report's texts lie in its panel, so closing the report hides them.
+		for (int i = 0; i <= 5; i++) menu.hakennmesse[i].transform.SetParent(clock.GetComponent<time>().houkoku.transform, false);
+		yield return clock;
+		GameObject fight = Make<battle>("battle");
+		// The result's texts lie in the battle layer, so ending the battle hides them.
+		battle result = fight.GetComponent<battle>();
+		foreach (Text text in new[] { result.syouhaitext, result.dametext, result.exptext }) text.transform.SetParent(menu.KouseiBato[4].transform, false);
+		yield return fight;
+		GameObject sinario = Make<StorySinario>("StorySinario");
+		// The story's line lies in the story screen, so closing the story hides it.
+		sinario.GetComponent<StorySinario>().serifu.transform.SetParent(menu.MenuObj[15].transform, false);
+		yield return sinario;
 		for (int i = 0; i <= 9; i++)
 		{
 			GameObject story = Make<Story>("Story" + i);
@@ -108,7 +133,10 @@ public static class Scenes
 		}
 		yield return Make<osippa>("osippa");
 		yield return Make<osikko>("osikko");
-		yield return Make<BattleMap>("BattleMap");
+		GameObject map = Make<BattleMap>("BattleMap");
+		// The map's areas lie in the map panel, so they are redrawn each time it opens.
+		map.transform.SetParent(menu.KouseiBato[6].transform, false);
+		yield return map;
 		yield return Make<kyarae>("kyarae");
 		for (int i = 1; i <= 4; i++)
 		{
@@ -121,6 +149,23 @@ public static class Scenes
 		GameObject report = Make<hakennitirann>("hakennitirann");
 		report.GetComponent<hakennitirann>().sai = 1;
 		yield return report;
+	}
+
+	/// <summary>
+	/// Whether a handler's button takes a tap: some lie under a cover the scripts show over them,
+	/// or in a panel the scripts show only while the offer stands.
+	/// </summary>
+	public static bool Pressable(Component target, string method)
+	{
+		if (target is jisseki track && method.Length == 8 && method.StartsWith("housyuu")) return track.DataObj[0].activeSelf && !track.DataBObj[method[7] - '0'].activeSelf;
+		menubutton menu = target as menubutton;
+		if (menu == null) return true;
+		if (method.StartsWith("ofisu")) return !menu.upgurefuka[method == "ofisu" ? 1 : method[5] - '0'].activeSelf;
+		if (method == "batokaisi") return !menu.batoNosousa[0].activeSelf;
+		if (method == "YesButton") return !(menubutton.SenntakuTaipu == 3 && menu.MenuObj[43].activeSelf);
+		if (method == "expbu") return menu.MenuObj[59].activeSelf;
+		if (method == "expbu2") return menu.MenuObj[66].activeSelf;
+		return true;
 	}
 
 	static void Banner(GameObject banner)

@@ -48,7 +48,12 @@ public class iTween : MonoBehaviour
 	{
 		foreach (iTween tween in UnityEngine.Engine.Live<iTween>())
 		{
-			if (tween.gameObject == target && tween.kind == type) Destroy(tween);
+			if (tween.gameObject == target && tween.kind == type)
+			{
+				// Stopped at once: the tween hands on no more values this frame.
+				tween.enabled = false;
+				Destroy(tween);
+			}
 		}
 	}
 
