@@ -259,7 +259,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
@@ -504,8 +503,6 @@ namespace UnityEngine
 		{
 			return components.OfType<T>().Where(c => !c.destroyed);
 		}
-
-		public static IEnumerable<GameObject> Objects { get { return objects; } }
 
 		// Loads a scene at once: every object goes, then the host's builder makes the new ones.
 		public static void LoadScene(string name)

@@ -8,9 +8,7 @@ public class BattleTests : GameTest
 	public BattleTests()
 	{
 		// Today's login bonus and the reservation gift already taken, so no notice takes the taps.
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		ToHome();
 		suuji.enaji = 1000;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using Xunit;
 
@@ -7,9 +6,7 @@ public class BonusTests : GameTest
 	// The day's login bonus already taken, so home opens without its popup.
 	static void Today(int login)
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("loginPP", login);
 	}
 

@@ -7,9 +7,7 @@ public class DispatchTests : GameTest
 	// Member 3 (water, SE 6 KI 7 at level 1: job 1 at 100%) owned, no login popup, then home.
 	static void Start(int level = 1)
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		PlayerPrefs.SetInt("kyaraLv3", level);
 		ToHome();

@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,9 +7,7 @@ public class GachaTests : GameTest
 	public GachaTests()
 	{
 		// Today's login bonus and the reservation gift already taken, so no notice takes the taps.
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		ToHome();
 		Click("menubutton.buttonMain5");

@@ -67,6 +67,14 @@ public abstract class GameTest
 
 	protected static menubutton Menu { get { return Get<menubutton>(); } }
 
+	/// <summary>Today's login bonus already taken, so its popup takes no tap.</summary>
+	protected static void LoginTaken()
+	{
+		PlayerPrefs.SetInt("year", DateTime.Now.Year);
+		PlayerPrefs.SetInt("month", DateTime.Now.Month);
+		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+	}
+
 	/// <summary>From the title to home, the tutorial skipped and ended.</summary>
 	protected static void ToHome()
 	{

@@ -8,9 +8,7 @@ public class HomeTests : GameTest
 	// headline) owned, no login popup, then home.
 	static void Start(int kannbann = 0, int sikinn = 20)
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		PlayerPrefs.SetInt("kyaraLv3", 1);
 		PlayerPrefs.SetInt("kyaraLv4", 300);

@@ -9,9 +9,7 @@ public class OptionTests : GameTest
 {
 	static void Home()
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		ToHome();
 	}
 

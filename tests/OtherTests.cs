@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,9 +7,7 @@ public class OtherTests : GameTest
 	// Today's login bonus and the reservation gift already taken, so no popup holds the lock.
 	static void ToQuietHome()
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		ToHome();
 	}

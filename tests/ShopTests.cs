@@ -5,13 +5,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	static void Today()
-	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
-	}
-
 	static string Output(Action action)
 	{
 		TextWriter console = Console.Out;
@@ -24,7 +17,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void AnUnpaidPurchaseShowsTheMissNoticeAndUnlocksNothing()
 	{
-		Today();
+		LoginTaken();
 		Tap();
 		Frames(0.5f);
 		shop store = Get<shop>();
@@ -56,7 +49,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void PaidItemsShowAndRestoreRunsOnlyOnIPhoneAndMac()
 	{
-		Today();
+		LoginTaken();
 		ToHome();
 		shop store = Get<shop>();
 		store.shop3();
@@ -89,7 +82,7 @@ public class ShopTests : GameTest
 	[Fact]
 	public void DataDeleteWipesTheSaveButKeepsPurchases()
 	{
-		Today();
+		LoginTaken();
 		ToHome();
 		Get<shop>().shop2();
 		Click("menubutton.syanameB", "0");

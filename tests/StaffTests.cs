@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,9 +8,7 @@ public class StaffTests : GameTest
 	// orders: LV 5 9 13 2, SE 5 9 2 13, KI 2 13 5 9, SY 5 2 9 13. No login popup; the staff list opens.
 	static void Start()
 	{
-		PlayerPrefs.SetInt("year", DateTime.Now.Year);
-		PlayerPrefs.SetInt("month", DateTime.Now.Month);
-		PlayerPrefs.SetInt("day", DateTime.Now.Day);
+		LoginTaken();
 		PlayerPrefs.SetInt("yoyakuPP0", 1);
 		PlayerPrefs.SetInt("kyaraLv2", 4);
 		PlayerPrefs.SetInt("kyaraLv5", 1);
