@@ -106,7 +106,7 @@ public static class Program
 			index = int.Parse(typeName.Substring(bracket + 1, typeName.Length - bracket - 2));
 			typeName = typeName.Substring(0, bracket);
 		}
-		if (typeName == "shop" && methodName.Length == 5 && methodName.StartsWith("shop"))
+		if (typeName == "shop" && (methodName == "open" || methodName.Length == 5 && methodName.StartsWith("shop")))
 		{
 			throw new InvalidOperationException(methodName + " runs only for a paid purchase");
 		}

@@ -90,15 +90,20 @@ public static class Scenes
 		Banner(store.Obj[10]);
 
 		yield return Make<AdfurikunMovieRewardUtility>("AdfurikunMovieRewardUtility");
-		for (int i = 0; i <= 3; i++)
+		// The buy and restore buttons lie in the shop screen; item 4's in its row, shown after trial 184.
+		store.Obj[19].transform.SetParent(store.Obj[0].transform, false);
+		for (int i = 0; i <= 4; i++)
 		{
 			GameObject buy = Make<IAPButton>("buttonBuy" + i);
 			IAPButton button = buy.GetComponent<IAPButton>();
 			button.productId = "item" + i;
 			button.onPurchaseFailed = store.miss;
-			yield return buy;
+			buy.transform.SetParent(store.Obj[i < 4 ? 0 : 19].transform, false);
+			buy.SetActive(true);
 		}
-		yield return Make<RestoreButton>("RestoreButton");
+		GameObject restore = Make<RestoreButton>("RestoreButton");
+		restore.transform.SetParent(store.Obj[0].transform, false);
+		restore.SetActive(true);
 		yield return Make<se>("se");
 		yield return Make<bgm>("bgm");
 		yield return Make<FadeScript>("FadeScript");

@@ -185,7 +185,7 @@ public class menubutton : MonoBehaviour
 	private int KyotennOkawari;
 	public static int CMsyurui;
 	public static int CMgouhi;
-	public static int[] kakikoko = new int[4];
+	public static int[] kakikoko = new int[5];
 	public static int nojya;
 	public static int nojya2;
 	public static int[] yoyaku = new int[2];
@@ -5060,17 +5060,17 @@ public class menubutton : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Full reset. Purchase flags 0 to 3 are copied out before DeleteAll and written back, so owned
+	/// Full reset. Purchase flags 0 to 4 are copied out before DeleteAll and written back, so owned
 	/// purchases stay.
 	/// </summary>
 	public void buttonDataSakujyo2()
 	{
-		for (int i = 0; i <= 3; i++)
+		for (int i = 0; i <= 4; i++)
 		{
 			kakikoko[i] = PlayerPrefs.GetInt("KAKINNPP" + i);
 		}
 		PlayerPrefs.DeleteAll();
-		for (int j = 0; j <= 3; j++)
+		for (int j = 0; j <= 4; j++)
 		{
 			if (kakikoko[j] >= 1)
 			{

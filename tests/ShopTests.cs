@@ -23,6 +23,7 @@ public class ShopTests : GameTest
 		shop store = Get<shop>();
 		Click("shop.shopbutton");
 		Assert.False(store.Obj[0].activeSelf);
+		Assert.Throws<InvalidOperationException>(() => Program.Click("IAPButton[1].Purchase", null));
 		Click("menubutton.StorySkip");
 		Click("menubutton.YesButton");
 		Frames(0.2f);
@@ -37,8 +38,10 @@ public class ShopTests : GameTest
 		Assert.True(store.Obj[11].activeSelf);
 		Assert.Equal(1, logowait.AllWait);
 		Assert.Throws<InvalidOperationException>(() => Program.Click("shop.shop1", null));
+		Assert.Throws<InvalidOperationException>(() => Program.Click("shop.open", "3"));
 		Assert.Equal(new int[5], shop.KAKINN);
 		Assert.Equal(-1, PlayerPrefs.GetInt("KAKINNPP1", -1));
+		Assert.Equal(-1, PlayerPrefs.GetInt("KAKINNPP3", -1));
 		Click("shop.misskuri");
 		Assert.False(store.Obj[11].activeSelf);
 		Assert.Equal(0, logowait.AllWait);
@@ -63,6 +66,7 @@ public class ShopTests : GameTest
 		Assert.True(store.Obj[2].activeSelf && store.Obj[6].activeSelf);
 		Assert.False(store.Obj[9].activeSelf);
 
+		Click("shop.shopbutton");
 		string android = Output(() => Click("RestoreButton.RestoreButtonClicked"));
 		Assert.Contains("iPhoneじゃない", android);
 		Assert.DoesNotContain("restore", android);
@@ -85,6 +89,7 @@ public class ShopTests : GameTest
 		LoginTaken();
 		ToHome();
 		Get<shop>().shop2();
+		Get<shop>().shop4();
 		Click("menubutton.syanameB", "0");
 		Click("menubutton.syanameK", "ねこ商会");
 		Click("menubutton.buttonDataSakujyo");
@@ -98,6 +103,7 @@ public class ShopTests : GameTest
 		Frames(0.3f);
 		Assert.Equal("op", Engine.scene);
 		Assert.Equal(1, PlayerPrefs.GetInt("KAKINNPP2"));
+		Assert.Equal(1, PlayerPrefs.GetInt("KAKINNPP4"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("KAKINNPP1", -1));
 		Assert.Equal("", PlayerPrefs.GetString("syanamePP", ""));
 		Assert.Equal(0, PlayerPrefs.GetInt("TyuutoNowPP"));
