@@ -53,6 +53,8 @@ public static class Scenes
 
 	static IEnumerable<GameObject> Main()
 	{
+		// logowait comes first, so its first Update does not clear a lock the controller sets.
+		yield return Make<logowait>("logowait");
 		// suuji loads the counters before menubutton's Start adds the day's login bonus to them.
 		GameObject controller = Make<suuji>("ButtonController");
 		Add<menubutton>(controller);
@@ -62,13 +64,21 @@ public static class Scenes
 		Add<Moviepop>(controller);
 		yield return controller;
 		menubutton menu = controller.GetComponent<menubutton>();
-		// The collection's row heading is a prefab whose count the script writes before copying it.
+		// The collection's row heading and cells are prefabs whose text the script writes before
+		// copying them.
 		menu.MenuTxt[15].gameObject.SetActive(false);
+		menu.MenuTxt[18].gameObject.SetActive(false);
 		Resources.Register("Prefabs/ZukannMidasi", () =>
 		{
 			GameObject row = Make<Text>("ZukannMidasi");
 			row.GetComponent<Text>().text = menu.MenuTxt[15].text;
 			return row;
+		});
+		Resources.Register("Prefabs/Zukakyara", () =>
+		{
+			GameObject cell = Make<Text>("Zukakyara");
+			cell.GetComponent<Text>().text = menu.MenuTxt[18].text;
+			return cell;
 		});
 		// The lists' containers lie in their panels, so hiding a panel removes its entries.
 		menu.fuuiti3.transform.SetParent(menu.KouseiH[1].transform, false);
@@ -81,6 +91,25 @@ public static class Scenes
 		{
 			container.SetActive(true);
 		}
+		// A dispatch slot's long-dispatch and level-cap buttons lie in its free-slot panel.
+		for (int i = 1; i <= 3; i++)
+		{
+			menu.MenuObj[19 + i].transform.SetParent(menu.hakennumu[i * 2 - 2].transform, false);
+			menu.MenuObj[10 + i].transform.SetParent(menu.hakennumu[i * 2 - 2].transform, false);
+		}
+		// The repeat-draw buttons lie in the screens of the N, R, SR and SSR gacha.
+		GameObject[] gatya = { menu.KouseiGN, menu.MenuObj[7], menu.MenuObj[35], menu.MenuObj[39] };
+		for (int i = 0; i <= 3; i++)
+		{
+			menu.MenuObj[120 + i].transform.SetParent(gatya[i].transform, false);
+			GameObject repeat = Make<osikko>("osikko" + i);
+			repeat.transform.SetParent(menu.MenuObj[120 + i].transform, false);
+			repeat.SetActive(true);
+		}
+		// The rank badge lies, shown, in the rank-up panel.
+		suuji counters = controller.GetComponent<suuji>();
+		counters.SuujiObj[1].transform.SetParent(counters.SuujiObj[0].transform, false);
+		counters.SuujiObj[1].SetActive(true);
 		for (int i = 80; i <= 88; i++) menu.MenuObj[i].AddComponent<TextMeshProUGUI>();
 		menu.MenuObj[38].AddComponent<ScrollRect>();
 		menu.MenuObj[57].AddComponent<ScrollRect>();
@@ -107,7 +136,6 @@ public static class Scenes
 		yield return Make<se>("se");
 		yield return Make<bgm>("bgm");
 		yield return Make<FadeScript>("FadeScript");
-		yield return Make<logowait>("logowait");
 		yield return Make<souto>("souto");
 		yield return Make<kyarasyousai>("kyarasyousai");
 		for (int i = 1; i <= 48; i++)
@@ -120,6 +148,11 @@ public static class Scenes
 		GameObject clock = Make<time>("time");
 		// The dispatch report's texts lie in its panel, so closing the report hides them.
 		for (int i = 0; i <= 5; i++) menu.hakennmesse[i].transform.SetParent(clock.GetComponent<time>().houkoku.transform, false);
+		// So does its re-dispatch entry.
+		GameObject report = Make<hakennitirann>("hakennitirann");
+		report.GetComponent<hakennitirann>().sai = 1;
+		report.transform.SetParent(clock.GetComponent<time>().houkoku.transform, false);
+		report.SetActive(true);
 		yield return clock;
 		GameObject fight = Make<battle>("battle");
 		// The result's texts lie in the battle layer, so ending the battle hides them.
@@ -129,15 +162,19 @@ public static class Scenes
 		GameObject sinario = Make<StorySinario>("StorySinario");
 		// The story's line lies in the story screen, so closing the story hides it.
 		sinario.GetComponent<StorySinario>().serifu.transform.SetParent(menu.MenuObj[15].transform, false);
+		// The tutorial's end button is a story button of the tutorial (story 101).
+		sinario.GetComponent<StorySinario>().tyuuendB.AddComponent<Story>().Sno = 101;
 		yield return sinario;
+		// Chapter 0 lies in the story list, chapters 1 to 9 in their entries, shown once unlocked.
 		for (int i = 0; i <= 9; i++)
 		{
 			GameObject story = Make<Story>("Story" + i);
 			story.GetComponent<Story>().Sno = i;
-			yield return story;
+			if (i > 0) menu.sutoObj[i].transform.SetParent(menu.MenuObj[14].transform, false);
+			story.transform.SetParent((i == 0 ? menu.MenuObj[14] : menu.sutoObj[i]).transform, false);
+			story.SetActive(true);
 		}
 		yield return Make<osippa>("osippa");
-		yield return Make<osikko>("osikko");
 		GameObject map = Make<BattleMap>("BattleMap");
 		// The map's areas lie in the map panel, so they are redrawn each time it opens.
 		map.transform.SetParent(menu.KouseiBato[6].transform, false);
@@ -151,10 +188,16 @@ public static class Scenes
 		}
 		yield return Make<tatti>("tatti");
 		yield return Make<VolumeSE>("VolumeSE");
-		GameObject report = Make<hakennitirann>("hakennitirann");
-		report.GetComponent<hakennitirann>().sai = 1;
-		yield return report;
 	}
+
+	// The panel that each of menubutton's dialog and offer buttons lies in, shown only while it stands.
+	static readonly Dictionary<string, Func<menubutton, GameObject>> Panels = new Dictionary<string, Func<menubutton, GameObject>>
+	{
+		{ "YesButton", m => m.Senntakusi[0] }, { "NoButton", m => m.Senntakusi[0] },
+		{ "YesButtonCM", m => m.MenuObj[40] }, { "YesButtonCM2", m => m.MenuObj[41] }, { "YesButtonCM3", m => m.MenuObj[47] },
+		{ "CMExp", m => m.MenuObj[65] }, { "CMmisskuri", m => m.MenuObj[71] },
+		{ "enabu", m => m.batoNosousa[4] }, { "expbu", m => m.MenuObj[59] }, { "expbu2", m => m.MenuObj[66] },
+	};
 
 	/// <summary>
 	/// Whether a handler's button takes a tap: some lie under a cover the scripts show over them,
@@ -163,13 +206,22 @@ public static class Scenes
 	public static bool Pressable(Component target, string method)
 	{
 		if (target is jisseki track && method.Length == 8 && method.StartsWith("housyuu")) return track.DataObj[0].activeSelf && !track.DataBObj[method[7] - '0'].activeSelf;
+		if (target is Barunn balloon) return method.StartsWith("erabu") ? balloon.Obj[1].activeSelf : method != "batu" || balloon.Obj[4].activeSelf;
+		if (target is Story story) return (method == "tyuuend") == (story.Sno == 101);
 		menubutton menu = target as menubutton;
 		if (menu == null) return true;
+		if (Panels.TryGetValue(method, out Func<menubutton, GameObject> panel) && !panel(menu).activeSelf) return false;
 		if (method.StartsWith("ofisu")) return !menu.upgurefuka[method == "ofisu" ? 1 : method[5] - '0'].activeSelf;
+		if (method.StartsWith("kunnrennButton")) return !menu.kupgurefuka[method == "kunnrennButton" ? 1 : method[14] - '0'].activeSelf;
 		if (method == "batokaisi") return !menu.batoNosousa[0].activeSelf;
 		if (method == "YesButton") return !(menubutton.SenntakuTaipu == 3 && menu.MenuObj[43].activeSelf);
-		if (method == "expbu") return menu.MenuObj[59].activeSelf;
-		if (method == "expbu2") return menu.MenuObj[66].activeSelf;
+		if (method == "buttonkannbann") return !menu.MenuObj[26].activeSelf;
+		int slot = method[method.Length - 1] - '0';
+		if (slot < 1 || slot > 3) return true;
+		if (method.StartsWith("hakenntannki")) return menu.hakennumu[slot * 2 - 2].activeSelf;
+		if (method.StartsWith("hakenntyouki")) return menu.MenuObj[19 + slot].activeInHierarchy;
+		if (method.StartsWith("syugyou")) return menu.MenuObj[10 + slot].activeInHierarchy;
+		if (method.StartsWith("hakenntyuusi") || method.StartsWith("hakennCM")) return menu.hakennumu[slot * 2 - 1].activeSelf;
 		return true;
 	}
 

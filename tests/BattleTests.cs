@@ -131,6 +131,7 @@ public class BattleTests : GameTest
 		Assert.Equal(1, battle.Bsyouhai);
 		End();
 		Assert.Equal(1f, battle.ena10);
+		Assert.Throws<InvalidOperationException>(() => Click("menubutton.YesButton"));
 
 		Stage(1, 11, new[] { 2 });
 		Assert.Throws<InvalidOperationException>(() => Click("menubutton.batokaisi"));
@@ -212,6 +213,7 @@ public class BattleTests : GameTest
 	{
 		Stage(1, 1, new int[0]);
 		Assert.Throws<InvalidOperationException>(() => Click("menubutton.batokaisi"));
+		Assert.Throws<InvalidOperationException>(() => Click("menubutton.enabu"));
 		Assert.True(Menu.batoNosousa[3].activeSelf);
 
 		datakyara.JYO[1] = 1;

@@ -29,6 +29,7 @@ public class BonusTests : GameTest
 		int funds = suuji.sikinn;
 		Click("Barunn.erabu1");
 		Assert.Equal(funds + 370, suuji.sikinn);
+		Assert.Throws<System.InvalidOperationException>(() => Program.Click("Barunn.erabu2", null));
 		Tap();
 		Assert.Equal(0, Barunn.barunn);
 		Assert.Equal(0, logowait.AllWait);
@@ -47,6 +48,8 @@ public class BonusTests : GameTest
 		Assert.Equal(420, PlayerPrefs.GetInt("limiPP"));
 		Assert.Equal(0, Barunn.barunn);
 		Float();
+		// The close button shows with the balloon's first flash.
+		Frames(1f);
 		Click("Barunn.batu");
 		Assert.Equal(600, PlayerPrefs.GetInt("limiPP"));
 		Assert.Equal(0, Barunn.barunn);

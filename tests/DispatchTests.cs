@@ -20,8 +20,7 @@ public class DispatchTests : GameTest
 		Click("menubutton.hakennbutton1");
 		Click("kyaraitirann[" + cell + "].buttonkyara");
 		Click("menubutton.hakenntannki1");
-		// hakennitirann[1] is the report's re-dispatch entry; the list follows it.
-		Click("hakennitirann[" + (entry + 1) + "].hakennerabu");
+		Click("hakennitirann[" + entry + "].hakennerabu");
 		Frames(0.1f);
 	}
 
@@ -145,11 +144,11 @@ public class DispatchTests : GameTest
 		datakyara.SY[3] = 50;
 		suuji.enaji = 4;
 		Click("menubutton.hakenntannki1");
-		Click("hakennitirann[2].hakennerabu");
+		Click("hakennitirann[1].hakennerabu");
 		Assert.Equal(0, datakyara.JYO[3]);
 		Assert.Equal(4, suuji.enaji);
 		suuji.enaji = 5;
-		Click("hakennitirann[2].hakennerabu");
+		Click("hakennitirann[1].hakennerabu");
 		Assert.Equal(1, datakyara.JYO[3]);
 		Assert.Equal(0, suuji.enaji);
 	}
@@ -214,6 +213,8 @@ public class DispatchTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("kUpgurePP1"));
 		Assert.Equal(" (価格100)", Menu.kupgure3[1].text);
 		Assert.True(Menu.kupgurefuka[1].activeSelf);
+		Assert.Throws<InvalidOperationException>(() => Click("menubutton.kunnrennButton"));
+		Assert.Equal(70, suuji.sikinn);
 
 		// From level 11 the price is cubic: 3 * 11^3.
 		menubutton.kUpgure[1] = 11;

@@ -35,12 +35,16 @@ public class GachaTests : GameTest
 		Assert.Empty(Engine.Live<Dest>());
 		Click("menubutton.buttonkyaraModoru");
 
-		// Everything the normal gacha gives is owned: the repeat draws until the tickets run out.
+		// Everything the normal gacha gives is owned: the repeat, shown once trial 181 is won,
+		// draws until the tickets run out.
 		for (int i = 1; i <= 18; i++) datakyara.LV[i] = 1;
 		suuji.tike = 3;
+		databatoru.Bkuria[181] = 1;
+		Click("menubutton.buttonGatyaModoru");
+		Click("menubutton.buttonMain5");
+		Click("menubutton.gatyaNbutton", "0");
 		Click("osikko.PushDown");
 		Frames(0.6f);
-		Click("osikko.PushUp");
 		Assert.Equal(0, suuji.tike);
 		Assert.Equal(21, Enumerable.Range(1, 18).Sum(i => datakyara.LV[i]));
 	}

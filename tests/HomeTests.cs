@@ -100,6 +100,8 @@ public class HomeTests : GameTest
 	[Fact]
 	public void TheHeadlineMemberAddsItsBonusGreetsShortensTimersAndIsRemoved()
 	{
+		// Below rank 3 a notice covers the headline button.
+		PlayerPrefs.SetInt("rannku", 3);
 		Start();
 		Click("menubutton.buttonkannbann");
 		Click("kyaraitirann[1].buttonkyara");

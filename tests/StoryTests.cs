@@ -57,6 +57,7 @@ public class StoryTests : GameTest
 		for (int i = 1; i <= 11; i++) datakyara.LV[i] = 1;
 		Click("menubutton.sutoitirann");
 		Assert.False(Menu.sutoObj[1].activeSelf);
+		Assert.Throws<System.InvalidOperationException>(() => Program.Click("Story[2].StoryStart", null));
 		datakyara.LV[12] = 1;
 		Click("menubutton.sutoitirann");
 		Assert.True(Menu.sutoObj[1].activeSelf);
