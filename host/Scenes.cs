@@ -53,8 +53,6 @@ public static class Scenes
 
 	static IEnumerable<GameObject> Main()
 	{
-		// logowait comes first, so its first Update does not clear a lock the controller sets.
-		yield return Make<logowait>("logowait");
 		// suuji loads the counters before menubutton's Start adds the day's login bonus to them.
 		GameObject controller = Make<suuji>("ButtonController");
 		Add<menubutton>(controller);
@@ -136,6 +134,7 @@ public static class Scenes
 		yield return Make<se>("se");
 		yield return Make<bgm>("bgm");
 		yield return Make<FadeScript>("FadeScript");
+		yield return Make<logowait>("logowait");
 		yield return Make<souto>("souto");
 		yield return Make<kyarasyousai>("kyarasyousai");
 		for (int i = 1; i <= 48; i++)
