@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -63,6 +64,16 @@ public abstract class GameTest
 	protected static T Get<T>(int n = 1) where T : Component
 	{
 		return Engine.Live<T>().ElementAt(n - 1);
+	}
+
+	/// <summary>What the console printed while the action ran.</summary>
+	protected static string Output(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try { action(); } finally { Console.SetOut(console); }
+		return output.ToString();
 	}
 
 	protected static menubutton Menu { get { return Get<menubutton>(); } }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,15 +10,6 @@ public class OptionTests : GameTest
 	{
 		LoginTaken();
 		ToHome();
-	}
-
-	static string Output(Action action)
-	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try { action(); } finally { Console.SetOut(console); }
-		return output.ToString();
 	}
 
 	static string Share(int n)

@@ -1,19 +1,9 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class ShopTests : GameTest
 {
-	static string Output(Action action)
-	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try { action(); } finally { Console.SetOut(console); }
-		return output.ToString();
-	}
-
 	[Fact]
 	public void AnUnpaidPurchaseShowsTheMissNoticeAndUnlocksNothing()
 	{
