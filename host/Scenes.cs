@@ -43,6 +43,8 @@ public static class Scenes
 			Banner(title.GetComponent<op>().Obj[2]);
 			roots.Add(title);
 			roots.Add(Make<se>("se"));
+			// The splash shows over the first scene at launch, so its lock is lifted here.
+			roots.Add(Make<logowait>("logowait"));
 		}
 		else
 		{
@@ -95,15 +97,11 @@ public static class Scenes
 			menu.MenuObj[19 + i].transform.SetParent(menu.hakennumu[i * 2 - 2].transform, false);
 			menu.MenuObj[10 + i].transform.SetParent(menu.hakennumu[i * 2 - 2].transform, false);
 		}
-		// The repeat-draw buttons lie in the screens of the N, R, SR and SSR gacha.
-		GameObject[] gatya = { menu.KouseiGN, menu.MenuObj[7], menu.MenuObj[35], menu.MenuObj[39] };
-		for (int i = 0; i <= 3; i++)
-		{
-			menu.MenuObj[120 + i].transform.SetParent(gatya[i].transform, false);
-			GameObject repeat = Make<osikko>("osikko" + i);
-			repeat.transform.SetParent(menu.MenuObj[120 + i].transform, false);
-			repeat.SetActive(true);
-		}
+		// The repeat-draw button lies in the result screen, shown after a result while that gacha's
+		// repeat is open.
+		GameObject repeat = Make<osikko>("osikko");
+		repeat.transform.SetParent(menu.gatyasinnkyuu[2].transform, false);
+		repeat.SetActive(true);
 		// The rank badge lies, shown, in the rank-up panel.
 		suuji counters = controller.GetComponent<suuji>();
 		counters.SuujiObj[1].transform.SetParent(counters.SuujiObj[0].transform, false);
@@ -134,7 +132,6 @@ public static class Scenes
 		yield return Make<se>("se");
 		yield return Make<bgm>("bgm");
 		yield return Make<FadeScript>("FadeScript");
-		yield return Make<logowait>("logowait");
 		yield return Make<souto>("souto");
 		yield return Make<kyarasyousai>("kyarasyousai");
 		for (int i = 1; i <= 48; i++)

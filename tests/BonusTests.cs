@@ -118,6 +118,7 @@ public class BonusTests : GameTest
 		Tap();
 		Frames(0.5f);
 		Assert.Equal("ログイン2日目！", Menu.MenuTxt[13].text);
+		Assert.Equal(1, logowait.AllWait);
 		Assert.Equal("ログインボーナスＬｖ4", Menu.MenuTxt[23].text);
 		// ((30 + 9 * 1200) + 16 * 20) * 2 funds, ((1 + 9 * 75) + 16) * 1.5 tickets.
 		Assert.Equal("名声：1970\n資金：22300\nガチャチケ：1038\nエナジー：1890", Menu.MenuTxt[14].text);

@@ -35,18 +35,24 @@ public class GachaTests : GameTest
 		Assert.Empty(Engine.Live<Dest>());
 		Click("menubutton.buttonkyaraModoru");
 
-		// Everything the normal gacha gives is owned: the repeat, shown once trial 181 is won,
-		// draws until the tickets run out.
+		// Everything the normal gacha gives is owned and trial 181 is won: the result screen's
+		// repeat draws while it is held and stops when it is let go.
 		for (int i = 1; i <= 18; i++) datakyara.LV[i] = 1;
-		suuji.tike = 3;
+		suuji.tike = 10;
 		databatoru.Bkuria[181] = 1;
 		Click("menubutton.buttonGatyaModoru");
 		Click("menubutton.buttonMain5");
 		Click("menubutton.gatyaNbutton", "0");
+		Assert.Throws<System.InvalidOperationException>(() => Program.Click("osikko.PushDown", null));
+		Draw();
 		Click("osikko.PushDown");
+		Frames(0.3f);
+		Click("osikko.PushUp");
+		int left = suuji.tike;
+		Assert.InRange(left, 0, 8);
 		Frames(0.6f);
-		Assert.Equal(0, suuji.tike);
-		Assert.Equal(21, Enumerable.Range(1, 18).Sum(i => datakyara.LV[i]));
+		Assert.Equal(left, suuji.tike);
+		Assert.Equal(18 + 10 - left, Enumerable.Range(1, 18).Sum(i => datakyara.LV[i]));
 	}
 
 	[Fact]

@@ -123,10 +123,11 @@ public class OptionTests : GameTest
 	[Fact]
 	public void FadesBouncesAndTheEnvelopeRunAndEnd()
 	{
-		Home();
+		// The splash lock is lifted on the title.
 		logowait wait = Get<logowait>();
 		Assert.Equal(1, logowait.kidou);
 		Assert.False(wait.tomepaneru.activeSelf);
+		Home();
 
 		FadeScript fade = Get<FadeScript>();
 		Image screen = fade.GetComponent<Image>();
