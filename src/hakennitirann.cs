@@ -179,10 +179,10 @@ public class hakennitirann : MonoBehaviour
 			se.toto[2] = 1;
 			return;
 		}
-		suuji.enaji -= (int)num;
-		suuji.suujisinn = 1;
 		if ((double)datakyara.LV[menubutton.hakenn[menubutton.hakennNo]] > 0.0)
 		{
+			suuji.enaji -= (int)num;
+			suuji.suujisinn = 1;
 			// Requiring at least 15 keeps timeleft at 5 or more after 10 is taken off.
 			if (Barunn.timeleft >= 15f && PlayerPrefs.GetInt("baruopuAPP", 0) == 0)
 			{

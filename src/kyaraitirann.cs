@@ -112,7 +112,8 @@ public class kyaraitirann : MonoBehaviour
 
     /// <summary>
     /// The level 0 check has to come before yomiID is set. Unowned characters clear the request,
-    /// while owned ones set yomiID to 2, not the 1 the detail view waits for.
+    /// while owned ones set yomiID to 2: menubutton.Update takes it as a pick or, outside a pick,
+    /// turns it into the 1 the detail view waits for.
     /// </summary>
     public void buttonkyara()
     {

@@ -132,7 +132,14 @@ public class DispatchTests : GameTest
 		// Jobs 1 to 6 cleared list job 7, which takes water members only.
 		for (int i = 1; i <= 6; i++) PlayerPrefs.SetInt("HkuriaPP" + i, 1);
 		PlayerPrefs.SetInt("kyaraLv1", 1);
+		// Slot 2 holds member 27, not owned (level 0): job 1 would cost it 3 of the 5 energy.
+		PlayerPrefs.SetInt("hakenn2", 27);
 		Start();
+		Click("menubutton.buttonMain2");
+		Click("menubutton.hakenntannki2");
+		Click("hakennitirann[1].hakennerabu");
+		Assert.Equal(0, datakyara.JYO[27]);
+		Assert.Equal(5, suuji.enaji);
 		Send(1, 7);
 		Assert.Equal(0, datakyara.JYO[1]);
 		Send(3, 7);
