@@ -380,7 +380,7 @@ public class menubutton : MonoBehaviour
 		{
 			se.toto[1] = 1;
 		}
-		MenuObj[16].SetActive(value: true);
+		MenuObj[16].SetActive(true);
 		kikanntome = 1;
 	}
 
@@ -392,7 +392,7 @@ public class menubutton : MonoBehaviour
 		syaname = s;
 		PlayerPrefs.SetString("syanamePP", syaname);
 		syanameH();
-		MenuObj[16].SetActive(value: false);
+		MenuObj[16].SetActive(false);
 		kikanntome = 0;
 	}
 
@@ -450,18 +450,18 @@ public class menubutton : MonoBehaviour
 		for (int i = 1; i <= 3; i++)
 		{
 			MenuObj[79 + i].GetComponent<TextMeshProUGUI>().SetText(datakyara.NAME[kunnrenn[i]]);
-			MenuObj[79 + i].SetActive(value: true);
+			MenuObj[79 + i].SetActive(true);
 			MenuObj[79 + i + 3].GetComponent<TextMeshProUGUI>().SetText("Lv:" + datakyara.LV[kunnrenn[i]]);
-			MenuObj[79 + i + 3].SetActive(value: true);
+			MenuObj[79 + i + 3].SetActive(true);
 			datakyara.HituyouExp(kunnrenn[i]);
 			MenuObj[79 + i + 6].GetComponent<TextMeshProUGUI>().SetText("Exp " + datakyara.EXP[kunnrenn[i]] + "/" + datakyara.hituExp);
-			MenuObj[79 + i + 6].SetActive(value: true);
+			MenuObj[79 + i + 6].SetActive(true);
 			// Empty slots resolve to the "No Data" entry, so their three labels are hidden.
 			if (datakyara.NAME[kunnrenn[i]] == "No Data")
 			{
-				MenuObj[79 + i].SetActive(value: false);
-				MenuObj[79 + i + 3].SetActive(value: false);
-				MenuObj[79 + i + 6].SetActive(value: false);
+				MenuObj[79 + i].SetActive(false);
+				MenuObj[79 + i + 3].SetActive(false);
+				MenuObj[79 + i + 6].SetActive(false);
 			}
 		}
 	}
@@ -481,7 +481,7 @@ public class menubutton : MonoBehaviour
 			logowait.AllWait = 0;
 			se.toto[1] = 1;
 			clickwait = 0;
-			rogubo.SetActive(value: false);
+			rogubo.SetActive(false);
 			Debug.Log("kokokoko！");
 			// Staff 26 is not owned yet. On the third daily visit (nojya 3) it is handed out
 			// through a forced gacha draw, and nojya 99 marks the draw as in progress.
@@ -501,7 +501,7 @@ public class menubutton : MonoBehaviour
 				}
 				else
 				{
-					MenuObj[75].SetActive(value: false);
+					MenuObj[75].SetActive(false);
 				}
 				if (nojya < 3 && nojya2 == 1)
 				{
@@ -636,19 +636,19 @@ public class menubutton : MonoBehaviour
 		}
 		else if (kyaraitirann.yomiID == 2)
 		{
-			MenuObj[30].SetActive(value: false);
+			MenuObj[30].SetActive(false);
 			nagaosi = 0;
 			kyaraitirann.yomiID = 1;
 			se.toto[1] = 1;
-			KouseiK1.SetActive(value: false);
-			KouseiK2.SetActive(value: false);
-			KouseiKS1.SetActive(value: true);
-			KouseiKS2.SetActive(value: true);
-			KouseiKS3.SetActive(value: true);
-			KouseiKS4.SetActive(value: true);
+			KouseiK1.SetActive(false);
+			KouseiK2.SetActive(false);
+			KouseiKS1.SetActive(true);
+			KouseiKS2.SetActive(true);
+			KouseiKS3.SetActive(true);
+			KouseiKS4.SetActive(true);
 			if (BatoHensei == 2)
 			{
-				KouseiB1.SetActive(value: false);
+				KouseiB1.SetActive(false);
 			}
 			batoitirann.idH = 999;
 			// Invoke with 0 s delays the hide to the next frame, after the current UI pass has
@@ -660,11 +660,11 @@ public class menubutton : MonoBehaviour
 		if (time.hakennkaisi == 2 && menuiti == 1)
 		{
 			time.hakennkaisi = 0;
-			hakennumu[hakennNo * 2 - 2].SetActive(value: false);
-			hakennumu[hakennNo * 2 - 1].SetActive(value: true);
+			hakennumu[hakennNo * 2 - 2].SetActive(false);
+			hakennumu[hakennNo * 2 - 1].SetActive(true);
 			hakenntopjyouhou(hakennid[hakennNo], hakennNo, hakenn[hakennNo]);
-			KouseiH[0].SetActive(value: true);
-			KouseiH[1].SetActive(value: false);
+			KouseiH[0].SetActive(true);
+			KouseiH[1].SetActive(false);
 		}
 		else if (time.hakennkaisi == 2)
 		{
@@ -684,8 +684,8 @@ public class menubutton : MonoBehaviour
 			kyaraitirann.idm = 0;
 			kyaraitirann.KyaraItirannKousinn = 1;
 			time.hakennkaisi = 0;
-			hakennumu[hakennNo2 * 2 - 2].SetActive(value: true);
-			hakennumu[hakennNo2 * 2 - 1].SetActive(value: false);
+			hakennumu[hakennNo2 * 2 - 2].SetActive(true);
+			hakennumu[hakennNo2 * 2 - 1].SetActive(false);
 			hakenngamenn();
 			if (KouseiB1.gameObject.activeSelf)
 			{
@@ -703,11 +703,11 @@ public class menubutton : MonoBehaviour
 			component.sprite = Resources.Load<Sprite>("IconK/" + keisann.rea);
 			if (time.hakennkahi == 1)
 			{
-				MenuObj[107].SetActive(value: true);
+				MenuObj[107].SetActive(true);
 			}
 			else if (time.hakennkahi == 0)
 			{
-				MenuObj[107].SetActive(value: false);
+				MenuObj[107].SetActive(false);
 			}
 			if (time.hakennkahi == 1)
 			{
@@ -758,32 +758,32 @@ public class menubutton : MonoBehaviour
 		// BatoNow 1: battle starting, so the map and list are hidden under the battle layer.
 		if (battle.BatoNow == 1)
 		{
-			KouseiB1.SetActive(value: false);
+			KouseiB1.SetActive(false);
 			batoitirann.idH = 999;
 			Invoke("nomabatokesi", 0f);
-			KouseiBato[4].SetActive(value: true);
-			KouseiBato[5].SetActive(value: true);
+			KouseiBato[4].SetActive(true);
+			KouseiBato[5].SetActive(true);
 		}
 		// BatoNow 13: the battle was won with a drop, shown through the gacha result screen
 		// (Gatya1 with TekiDoro set). 14 waits for the player to close it.
 		if (battle.BatoNow == 13)
 		{
 			battle.BatoNow = 14;
-			gatyasinnkyuu[3].SetActive(value: true);
+			gatyasinnkyuu[3].SetActive(true);
 			gatyaW = 0;
 			Gatya1(0);
-			MenuObj[29].SetActive(value: true);
+			MenuObj[29].SetActive(true);
 		}
 		// BatoNow 99: battle finished. Restore the menu, reset the energy multiplier, and queue
 		// any unlock notice.
 		if (battle.BatoNow == 99)
 		{
-			gatyasinnkyuu[3].SetActive(value: false);
+			gatyasinnkyuu[3].SetActive(false);
 			bgm.Bgm[1] = 1;
 			batobuttonSakusei();
-			MenuObj[29].SetActive(value: false);
-			KouseiBato[4].SetActive(value: false);
-			KouseiBato[5].SetActive(value: false);
+			MenuObj[29].SetActive(false);
+			KouseiBato[4].SetActive(false);
+			KouseiBato[5].SetActive(false);
 			battle.BatoNow = 0;
 			battle.ena10 = 1f;
 			kaihoutugi = 0;
@@ -847,7 +847,7 @@ public class menubutton : MonoBehaviour
 						{
 							for (int j = 0; j < 12; j++)
 							{
-								tuikakyara[j].SetActive(value: true);
+								tuikakyara[j].SetActive(true);
 							}
 						}
 					}
@@ -857,7 +857,7 @@ public class menubutton : MonoBehaviour
 			{
 				kikanntome = 0;
 			}
-			KouseiB1.SetActive(value: true);
+			KouseiB1.SetActive(true);
 			if (1 == databatoru.Next[battle.BatoId] && battle.Bsyouhai == 1)
 			{
 				buttonMain3();
@@ -913,12 +913,12 @@ public class menubutton : MonoBehaviour
 		if (osikko.osiko == 1 && gatyarenntome == 0)
 		{
 			gatyarenntome = 1;
-			MenuObj[34].SetActive(value: true);
+			MenuObj[34].SetActive(true);
 			Gatya1(1);
 		}
 		else if (osikko.osiko == 0)
 		{
-			MenuObj[34].SetActive(value: false);
+			MenuObj[34].SetActive(false);
 		}
 		// Shows one queued notice at a time, only while no other popup holds the lock, and locks
 		// input while it is open.
@@ -926,57 +926,57 @@ public class menubutton : MonoBehaviour
 		{
 			kikanntome = 1;
 			logowait.AllWait = 1;
-			MenuObj[1].SetActive(value: false);
-			MenuObj[17].SetActive(value: false);
+			MenuObj[1].SetActive(false);
+			MenuObj[17].SetActive(false);
 			if (ZennMesseOpne == 1)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『ノンビリ街』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 2)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『サムイ村』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 3)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『忘却の森』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 4)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『ホットシティ』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 5)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『アイスフィールド』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 6)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『果ての村』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 7)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『消滅都市』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 8)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『ラストヘブン』と\nバトル出来るようになりました！";
 			}
 			else if (ZennMesseOpne == 50)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "会社のグレードが" + Guredo + "にアップ！\n(派遣で得られる報酬が上昇しました)";
 				datahakenn.HakennData();
 			}
 			else if (ZennMesseOpne >= 101 && ZennMesseOpne <= 199)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				if (datakyara.kyarakei / 6 - 1 == 9)
 				{
 					MenuTxt[3].text = "ストーリーにエピローグが追加されました！\n(その他の項目から見られます)";
@@ -992,269 +992,269 @@ public class menubutton : MonoBehaviour
 			}
 			else if (ZennMesseOpne == 201)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "バトルマップに『解放試験』が追加！\n(高難易度のバトルに勝利することで、\n新しいガチャが追加されたりなどの特典が\nもらえるモードです)";
 			}
 			else if (ZennMesseOpne == 202)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "派遣に『長期派遣』が追加されました！\n(長時間放置可能な派遣なので、\nアプリ終了前の実行がオススメです)";
 			}
 			else if (ZennMesseOpne == 203)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "ホームで『看板社員』の設定を追加！\n(ホームで看板社員を設定すると、\n自動収入が得られます)";
 			}
 			else if (ZennMesseOpne == 204)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "社員内に『訓練所』が追加されました！\n(訓練所に社員を登録すると、自動的に\n経験値が獲得できます)";
 			}
 			else if (ZennMesseOpne == 205)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "派遣に『曜日派遣』が追加されました！\n(曜日限定の特色のある派遣が選べます)";
 			}
 			else if (ZennMesseOpne == 206)
 			{
-				MenuObj[17].SetActive(value: true);
+				MenuObj[17].SetActive(true);
 				MenuTxt[10].text = "バトルに『経験値１０倍モード』が追加！\n(１日１回、勝利経験値を１０倍にします)";
 			}
 			else if (ZennMesseOpne == 341)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV2にアップしました！";
 			}
 			else if (ZennMesseOpne == 342)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV3にアップしました！";
 			}
 			else if (ZennMesseOpne == 343)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV4にアップしました！";
 			}
 			else if (ZennMesseOpne == 344)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV5にアップしました！";
 			}
 			else if (ZennMesseOpne == 345)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV6にアップしました！";
 			}
 			else if (ZennMesseOpne == 346)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV7にアップしました！";
 			}
 			else if (ZennMesseOpne == 347)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV8にアップしました！";
 			}
 			else if (ZennMesseOpne == 348)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV9にアップしました！";
 			}
 			else if (ZennMesseOpne == 349)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV10にアップしました！";
 			}
 			else if (ZennMesseOpne == 350)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV11にアップしました！";
 			}
 			else if (ZennMesseOpne == 351)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV12にアップしました！";
 			}
 			else if (ZennMesseOpne == 352)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV13にアップしました！";
 			}
 			else if (ZennMesseOpne == 353)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV14にアップしました！";
 			}
 			else if (ZennMesseOpne == 354)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV15にアップしました！";
 			}
 			else if (ZennMesseOpne == 355)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV16にアップしました！";
 			}
 			else if (ZennMesseOpne == 356)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV17にアップしました！";
 			}
 			else if (ZennMesseOpne == 357)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV18にアップしました！";
 			}
 			else if (ZennMesseOpne == 358)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV19にアップしました！";
 			}
 			else if (ZennMesseOpne == 359)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ログインボーナスの報酬が\nLV20にアップしました！";
 			}
 			else if (ZennMesseOpne == 361)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "バトルマップに『レア限定』が追加！\n(特定レア限定参加のバトルです)";
 			}
 			else if (ZennMesseOpne == 362)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＮ+が追加！";
 			}
 			else if (ZennMesseOpne == 363)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＲが追加！";
 			}
 			else if (ZennMesseOpne == 364)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＲ+が追加！";
 			}
 			else if (ZennMesseOpne == 365)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＳＲが追加！";
 			}
 			else if (ZennMesseOpne == 366)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＳＲ+が追加！";
 			}
 			else if (ZennMesseOpne == 367)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＳＳＲが追加！";
 			}
 			else if (ZennMesseOpne == 368)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＳＳＲ+が追加！";
 			}
 			else if (ZennMesseOpne == 369)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＵＲが追加！";
 			}
 			else if (ZennMesseOpne == 370)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レア限定』バトルにＵＲ+が追加！";
 			}
 			else if (ZennMesseOpne == 382)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『レアガチャ』が追加されました！";
 			}
 			else if (ZennMesseOpne == 381)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ノーマルガチャに『連投』ボタンが\n追加されました！\n(※ボタンは結果画面にあります)";
 			}
 			else if (ZennMesseOpne == 384)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『Ｓレアガチャ』が追加されました！";
 			}
 			else if (ZennMesseOpne == 383)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "レアガチャに『連投』ボタンが\n追加されました！\n(※ボタンは結果画面にあります)";
 			}
 			else if (ZennMesseOpne == 386)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『ＳＳレアガチャ』が追加されました！";
 			}
 			else if (ZennMesseOpne == 385)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "Ｓレアガチャに『連投』ボタンが\n追加されました！\n(※ボタンは結果画面にあります)";
 			}
 			else if (ZennMesseOpne == 387)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "ＳＳレアガチャに『連投』ボタンが\n追加されました！\n(※ボタンは結果画面にあります)";
 			}
 			else if (ZennMesseOpne == 388)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "『Ｕレアガチャ』が追加されました！";
 			}
 			else if (ZennMesseOpne == 389)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				MenuTxt[3].text = "Ｕレアガチャに『連投』ボタンが\n追加されました！";
 			}
 			else if (ZennMesseOpne == 1001)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[68].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[68].SetActive(true);
 				MenuTxt[3].text = "『派遣』で３つ目の派遣枠が\n使えるようになりました！";
 			}
 			else if (ZennMesseOpne == 1002)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[68].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[68].SetActive(true);
 				MenuTxt[3].text = "『社員』で３つ目の訓練所枠が\n使えるようになりました！";
 			}
 			else if (ZennMesseOpne == 1003)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[68].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[68].SetActive(true);
 				MenuTxt[3].text = "画面下のバナー広告が\n削除されました！\n(※タイトルへ戻ると消えます)";
 			}
 			else if (ZennMesseOpne == 1004)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[68].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[68].SetActive(true);
 				MenuTxt[3].text = "購入状態が復元されました！\n(※バナー削除は要タイトルへ戻る)";
 			}
 			else if (ZennMesseOpne == 1100)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[125].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[125].SetActive(true);
 				MenuTxt[3].text = "予約トップ10様にて沢山の予約\nありがとうございました！\n資金1000を贈呈いたします！";
 			}
 			else if (ZennMesseOpne == 1101)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[125].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[125].SetActive(true);
 				MenuTxt[3].text = "予約トップ10様にて予約いただき\nありがとうございました！\nガチャチケ20枚贈呈いたします！";
 			}
 			else if (ZennMesseOpne == 1102)
 			{
-				MenuObj[1].SetActive(value: true);
-				MenuObj[125].SetActive(value: true);
+				MenuObj[1].SetActive(true);
+				MenuObj[125].SetActive(true);
 				MenuTxt[3].text = "※予約特典のガチャチケは\nすでに受け取り済みです";
 			}
 			else if (ZennMesseOpne == 114514)
 			{
-				MenuObj[1].SetActive(value: true);
+				MenuObj[1].SetActive(true);
 				// The key file index is rank / 10 rounded down, less 1; e.g. rank 37 shows key[2].
 				decimal num = suuji.rannku / 10;
 				num = decimal.Floor(num);
@@ -1326,10 +1326,10 @@ public class menubutton : MonoBehaviour
 			{
 				se.toto[1] = 1;
 				ZennMesseGo = 0;
-				MenuObj[1].SetActive(value: false);
-				MenuObj[17].SetActive(value: false);
-				MenuObj[68].SetActive(value: false);
-				MenuObj[125].SetActive(value: false);
+				MenuObj[1].SetActive(false);
+				MenuObj[17].SetActive(false);
+				MenuObj[68].SetActive(false);
+				MenuObj[125].SetActive(false);
 				logowait.AllWait = 0;
 				kikanntome = 0;
 				if (KyotennOkawari == 1)
@@ -1469,11 +1469,11 @@ public class menubutton : MonoBehaviour
 		PlayerPrefs.SetInt("loginPP", login);
 		if (1 <= ExpUse)
 		{
-			MenuObj[64].SetActive(value: true);
+			MenuObj[64].SetActive(true);
 		}
 		else
 		{
-			MenuObj[64].SetActive(value: false);
+			MenuObj[64].SetActive(false);
 		}
 		ExpUse = 0;
 		PlayerPrefs.SetInt("ExpUsePP", ExpUse);
@@ -1485,7 +1485,7 @@ public class menubutton : MonoBehaviour
 		suuji.HenndouEna(ena);
 		MenuTxt[13].text = "ログイン" + login + "日目！";
 		MenuTxt[14].text = "名声：" + meisei + "\n資金：" + sikinn + "\nガチャチケ：" + tike + "\nエナジー：" + ena;
-		rogubo.SetActive(value: true);
+		rogubo.SetActive(true);
 		clickwait = 1;
 		clickwait2 = 1;
 		logowait.AllWait = 1;
@@ -1582,14 +1582,14 @@ public class menubutton : MonoBehaviour
 			Invoke("kurimati", 0.5f);
 		}
 		clickwait = 1;
-		MenuObj[75].SetActive(value: true);
+		MenuObj[75].SetActive(true);
 		if (2 <= nojya)
 		{
-			MenuObj[76].SetActive(value: false);
+			MenuObj[76].SetActive(false);
 		}
 		if (3 <= nojya)
 		{
-			MenuObj[77].SetActive(value: false);
+			MenuObj[77].SetActive(false);
 		}
 		if (nojya == 2)
 		{
@@ -1608,7 +1608,7 @@ public class menubutton : MonoBehaviour
 	{
 		se.toto[1] = 1;
 		logowait.AllWait = 1;
-		MenuObj[114].SetActive(value: true);
+		MenuObj[114].SetActive(true);
 		if (databatoru.Bkuria[184] == 1)
 		{
 			databatoru.Bkuria[184] = 2;
@@ -1619,15 +1619,15 @@ public class menubutton : MonoBehaviour
 	public void tegami2()
 	{
 		se.toto[1] = 1;
-		MenuObj[114].SetActive(value: false);
-		MenuObj[116].SetActive(value: true);
+		MenuObj[114].SetActive(false);
+		MenuObj[116].SetActive(true);
 	}
 
 	public void tegami3()
 	{
 		se.toto[1] = 1;
 		logowait.AllWait = 0;
-		MenuObj[116].SetActive(value: false);
+		MenuObj[116].SetActive(false);
 		akahazusi();
 		buttonMain6();
 		shop component = GetComponent<shop>();
@@ -1663,9 +1663,9 @@ public class menubutton : MonoBehaviour
 	{
 		se.toto[1] = 1;
 		logowait.AllWait = 0;
-		MenuObj[42].SetActive(value: false);
-		MenuObj[29].SetActive(value: false);
-		MenuObj[71].SetActive(value: false);
+		MenuObj[42].SetActive(false);
+		MenuObj[29].SetActive(false);
+		MenuObj[71].SetActive(false);
 	}
 
 	/// <summary>
@@ -1678,27 +1678,27 @@ public class menubutton : MonoBehaviour
 			CMgo();
 			return;
 		}
-		Senntakusi[0].SetActive(value: false);
-		MenuObj[40].SetActive(value: false);
-		MenuObj[42].SetActive(value: true);
-		MenuObj[29].SetActive(value: true);
-		MenuObj[71].SetActive(value: true);
+		Senntakusi[0].SetActive(false);
+		MenuObj[40].SetActive(false);
+		MenuObj[42].SetActive(true);
+		MenuObj[29].SetActive(true);
+		MenuObj[71].SetActive(true);
 	}
 
 	private void CMgo()
 	{
-		Senntakusi[0].SetActive(value: false);
-		MenuObj[42].SetActive(value: true);
-		MenuObj[29].SetActive(value: true);
-		MenuObj[41].SetActive(value: true);
+		Senntakusi[0].SetActive(false);
+		MenuObj[42].SetActive(true);
+		MenuObj[29].SetActive(true);
+		MenuObj[41].SetActive(true);
 	}
 
 	public void YesButtonCM2()
 	{
 		logowait.AllWait = 0;
-		MenuObj[42].SetActive(value: false);
-		MenuObj[29].SetActive(value: false);
-		MenuObj[41].SetActive(value: false);
+		MenuObj[42].SetActive(false);
+		MenuObj[29].SetActive(false);
+		MenuObj[41].SetActive(false);
 		// 99 marks a free boost. batokaisi then skips the energy cost and sets the multiplier back
 		// to 1.3.
 		battle.ena10 = 99f;
@@ -1713,9 +1713,9 @@ public class menubutton : MonoBehaviour
 	private void yesunokyoutuu()
 	{
 		se.toto[1] = 1;
-		Senntakusi[0].SetActive(value: false);
-		MenuObj[43].SetActive(value: false);
-		MenuObj[40].SetActive(value: false);
+		Senntakusi[0].SetActive(false);
+		MenuObj[43].SetActive(false);
+		MenuObj[40].SetActive(false);
 		logowait.AllWait = 0;
 		if (SenntakuTaipu == 1 && Yes == 1)
 		{
@@ -1734,7 +1734,7 @@ public class menubutton : MonoBehaviour
 			sutoitirannjyunnbi();
 			FadeScript.rise = 1f;
 			bgm.Bgm[1] = 1;
-			MenuObj[15].SetActive(value: false);
+			MenuObj[15].SetActive(false);
 			// A skip during the tutorial jumps to step 194 and goes to home.
 			if (TyuutoNow < 999)
 			{
@@ -1744,7 +1744,7 @@ public class menubutton : MonoBehaviour
 			}
 			else
 			{
-				MenuObj[14].SetActive(value: true);
+				MenuObj[14].SetActive(true);
 			}
 		}
 		if (SenntakuTaipu == 3 && Yes == 1)
@@ -1785,10 +1785,10 @@ public class menubutton : MonoBehaviour
 			CMgoExp();
 			return;
 		}
-		Senntakusi[0].SetActive(value: false);
-		MenuObj[42].SetActive(value: true);
-		MenuObj[29].SetActive(value: true);
-		MenuObj[71].SetActive(value: true);
+		Senntakusi[0].SetActive(false);
+		MenuObj[42].SetActive(true);
+		MenuObj[29].SetActive(true);
+		MenuObj[71].SetActive(true);
 	}
 
 	/// <summary>
@@ -1800,19 +1800,19 @@ public class menubutton : MonoBehaviour
 		PlayerPrefs.SetInt("ExpNowPP", ExpNow);
 		ExpUse = 2;
 		PlayerPrefs.SetInt("ExpUsePP", ExpUse);
-		Senntakusi[0].SetActive(value: false);
-		MenuObj[42].SetActive(value: true);
-		MenuObj[29].SetActive(value: true);
-		MenuObj[65].SetActive(value: true);
+		Senntakusi[0].SetActive(false);
+		MenuObj[42].SetActive(true);
+		MenuObj[29].SetActive(true);
+		MenuObj[65].SetActive(true);
 		Exphyouji();
 	}
 
 	public void CMExp()
 	{
 		logowait.AllWait = 0;
-		MenuObj[42].SetActive(value: false);
-		MenuObj[29].SetActive(value: false);
-		MenuObj[65].SetActive(value: false);
+		MenuObj[42].SetActive(false);
+		MenuObj[29].SetActive(false);
+		MenuObj[65].SetActive(false);
 		se.toto[1] = 1;
 	}
 
@@ -1822,30 +1822,30 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	private void Exphyouji()
 	{
-		MenuObj[59].SetActive(value: false);
-		MenuObj[66].SetActive(value: false);
-		MenuObj[60].SetActive(value: false);
-		MenuObj[61].SetActive(value: false);
-		MenuObj[62].SetActive(value: false);
-		MenuObj[63].SetActive(value: false);
+		MenuObj[59].SetActive(false);
+		MenuObj[66].SetActive(false);
+		MenuObj[60].SetActive(false);
+		MenuObj[61].SetActive(false);
+		MenuObj[62].SetActive(false);
+		MenuObj[63].SetActive(false);
 		if (suuji.rannku < 15)
 		{
 			return;
 		}
 		if (ExpNow == 1)
 		{
-			MenuObj[60].SetActive(value: true);
-			MenuObj[61].SetActive(value: true);
-			MenuObj[62].SetActive(value: true);
-			MenuObj[63].SetActive(value: true);
+			MenuObj[60].SetActive(true);
+			MenuObj[61].SetActive(true);
+			MenuObj[62].SetActive(true);
+			MenuObj[63].SetActive(true);
 		}
 		else if (ExpUse == 0)
 		{
-			MenuObj[59].SetActive(value: true);
+			MenuObj[59].SetActive(true);
 		}
 		else if (ExpUse == 1)
 		{
-			MenuObj[66].SetActive(value: true);
+			MenuObj[66].SetActive(true);
 		}
 	}
 
@@ -1858,9 +1858,9 @@ public class menubutton : MonoBehaviour
 		}
 		else
 		{
-			MenuObj[42].SetActive(value: true);
-			MenuObj[29].SetActive(value: true);
-			MenuObj[71].SetActive(value: true);
+			MenuObj[42].SetActive(true);
+			MenuObj[29].SetActive(true);
+			MenuObj[71].SetActive(true);
 			Barunn component2 = GetComponent<Barunn>();
 			component2.CMgo();
 		}
@@ -1873,8 +1873,8 @@ public class menubutton : MonoBehaviour
 		sutoitirannjyunnbi();
 		FadeScript.rise = 1f;
 		bgm.Bgm[1] = 1;
-		MenuObj[15].SetActive(value: false);
-		MenuObj[14].SetActive(value: true);
+		MenuObj[15].SetActive(false);
+		MenuObj[14].SetActive(true);
 	}
 
 	public void StorySkip()
@@ -1885,13 +1885,13 @@ public class menubutton : MonoBehaviour
 		{
 			SenntakuTaipu = 2;
 			SentakuText[0].text = "チュートリアルをスキップしますか？";
-			Senntakusi[0].SetActive(value: true);
+			Senntakusi[0].SetActive(true);
 		}
 		else
 		{
 			SenntakuTaipu = 2;
 			SentakuText[0].text = "ストーリーをスキップしますか？";
-			Senntakusi[0].SetActive(value: true);
+			Senntakusi[0].SetActive(true);
 		}
 	}
 
@@ -1899,9 +1899,9 @@ public class menubutton : MonoBehaviour
 	{
 		for (int i = 0; i <= 2; i++)
 		{
-			gatyasinnkyuu[i].SetActive(value: false);
+			gatyasinnkyuu[i].SetActive(false);
 		}
-		kyarakettei.SetActive(value: false);
+		kyarakettei.SetActive(false);
 		Dest.efedesu = 1;
 	}
 
@@ -1925,58 +1925,58 @@ public class menubutton : MonoBehaviour
 		{
 			se.toto[2] = 1;
 		}
-		KouseiKS3.SetActive(value: true);
+		KouseiKS3.SetActive(true);
 		// The headline member is parked at a lower spot at normal scale; homejynnbi raises and
 		// enlarges it.
 		Vector3 position = KouseiKS3.transform.position;
 		position.y = -8.93f;
 		KouseiKS3.transform.position = position;
 		KouseiKS3.transform.localScale = new Vector3(1f, 1f, 1f);
-		KouseiHome[0].SetActive(value: false);
-		KouseiHome[1].SetActive(value: false);
-		KouseiH[0].SetActive(value: false);
-		KouseiH[1].SetActive(value: false);
-		KouseiB1.SetActive(value: false);
-		KouseiK1.SetActive(value: false);
-		KouseiK2.SetActive(value: false);
-		KouseiK3.SetActive(value: false);
-		KouseiKS1.SetActive(value: false);
-		KouseiKS2.SetActive(value: false);
-		KouseiKS3.SetActive(value: false);
-		KouseiKS4.SetActive(value: false);
-		KouseiG1.SetActive(value: false);
-		KouseiGN.SetActive(value: false);
-		MenuObj[7].SetActive(value: false);
-		KouseiSonota[0].SetActive(value: false);
-		KouseiKM.SetActive(value: false);
+		KouseiHome[0].SetActive(false);
+		KouseiHome[1].SetActive(false);
+		KouseiH[0].SetActive(false);
+		KouseiH[1].SetActive(false);
+		KouseiB1.SetActive(false);
+		KouseiK1.SetActive(false);
+		KouseiK2.SetActive(false);
+		KouseiK3.SetActive(false);
+		KouseiKS1.SetActive(false);
+		KouseiKS2.SetActive(false);
+		KouseiKS3.SetActive(false);
+		KouseiKS4.SetActive(false);
+		KouseiG1.SetActive(false);
+		KouseiGN.SetActive(false);
+		MenuObj[7].SetActive(false);
+		KouseiSonota[0].SetActive(false);
+		KouseiKM.SetActive(false);
 		batoitirann.idH = 999;
 		Invoke("nomabatokesi", 0f);
-		KouseiBato[6].SetActive(value: false);
+		KouseiBato[6].SetActive(false);
 		jisseki component = GetComponent<jisseki>();
 		component.end();
 		shop component2 = GetComponent<shop>();
 		component2.end();
-		MenuObj[3].SetActive(value: false);
-		MenuObj[4].SetActive(value: false);
-		MenuObj[14].SetActive(value: false);
-		MenuObj[15].SetActive(value: false);
+		MenuObj[3].SetActive(false);
+		MenuObj[4].SetActive(false);
+		MenuObj[14].SetActive(false);
+		MenuObj[15].SetActive(false);
 		Story.Sstart = 0;
-		MenuObj[30].SetActive(value: false);
-		MenuObj[31].SetActive(value: false);
-		MenuObj[35].SetActive(value: false);
-		MenuObj[39].SetActive(value: false);
-		MenuObj[49].SetActive(value: false);
-		MenuObj[50].SetActive(value: false);
-		MenuObj[54].SetActive(value: false);
-		MenuObj[55].SetActive(value: false);
-		MenuObj[118].SetActive(value: false);
-		MenuObj[119].SetActive(value: false);
+		MenuObj[30].SetActive(false);
+		MenuObj[31].SetActive(false);
+		MenuObj[35].SetActive(false);
+		MenuObj[39].SetActive(false);
+		MenuObj[49].SetActive(false);
+		MenuObj[50].SetActive(false);
+		MenuObj[54].SetActive(false);
+		MenuObj[55].SetActive(false);
+		MenuObj[118].SetActive(false);
+		MenuObj[119].SetActive(false);
 		BatoHensei = 0;
 		for (int i = 0; i <= 5; i++)
 		{
-			akawaku[i].SetActive(value: false);
+			akawaku[i].SetActive(false);
 		}
-		akawaku[menuiti].SetActive(value: true);
+		akawaku[menuiti].SetActive(true);
 		gamennidou();
 		kyarae.ugoku = 0;
 		itirantyuu = 0;
@@ -1984,7 +1984,7 @@ public class menubutton : MonoBehaviour
 		osikko.push = false;
 		kyarasyousai.SentoumaeMikata = 0;
 		kannbannOsi = 0;
-		MenuObj[67].SetActive(value: false);
+		MenuObj[67].SetActive(false);
 		// Leaving during the staff 26 gift draw returns the event to day 3 and clears the forced
 		// drop.
 		if (nojya == 99)
@@ -1994,8 +1994,8 @@ public class menubutton : MonoBehaviour
 			battle.TekiDoro = 0;
 		}
 		gatyaBotta = 0;
-		MenuObj[112].SetActive(value: false);
-		MenuObj[113].SetActive(value: false);
+		MenuObj[112].SetActive(false);
+		MenuObj[113].SetActive(false);
 		CMsyurui = 0;
 	}
 
@@ -2018,7 +2018,7 @@ public class menubutton : MonoBehaviour
 		{
 			menuiti = 1;
 			akahazusi();
-			KouseiH[0].SetActive(value: true);
+			KouseiH[0].SetActive(true);
 			hakenngamenn();
 		}
 	}
@@ -2049,43 +2049,43 @@ public class menubutton : MonoBehaviour
 		{
 			menuiti = 4;
 			akahazusi();
-			KouseiG1.SetActive(value: true);
+			KouseiG1.SetActive(true);
 			if (1 <= databatoru.Bkuria[182])
 			{
-				MenuObj[28].SetActive(value: true);
+				MenuObj[28].SetActive(true);
 			}
 			if (1 <= databatoru.Bkuria[184])
 			{
-				MenuObj[36].SetActive(value: true);
+				MenuObj[36].SetActive(true);
 			}
 			if (1 <= databatoru.Bkuria[186])
 			{
-				MenuObj[37].SetActive(value: true);
+				MenuObj[37].SetActive(true);
 				MenuObj[38].GetComponent<ScrollRect>().enabled = true;
 			}
 			else
 			{
 				MenuObj[38].GetComponent<ScrollRect>().enabled = false;
 			}
-			MenuObj[120].SetActive(value: false);
-			MenuObj[121].SetActive(value: false);
-			MenuObj[122].SetActive(value: false);
-			MenuObj[123].SetActive(value: false);
+			MenuObj[120].SetActive(false);
+			MenuObj[121].SetActive(false);
+			MenuObj[122].SetActive(false);
+			MenuObj[123].SetActive(false);
 			if (1 <= databatoru.Bkuria[181])
 			{
-				MenuObj[120].SetActive(value: true);
+				MenuObj[120].SetActive(true);
 			}
 			if (1 <= databatoru.Bkuria[183])
 			{
-				MenuObj[121].SetActive(value: true);
+				MenuObj[121].SetActive(true);
 			}
 			if (1 <= databatoru.Bkuria[185])
 			{
-				MenuObj[122].SetActive(value: true);
+				MenuObj[122].SetActive(true);
 			}
 			if (1 <= databatoru.Bkuria[187])
 			{
-				MenuObj[123].SetActive(value: true);
+				MenuObj[123].SetActive(true);
 			}
 		}
 	}
@@ -2098,22 +2098,22 @@ public class menubutton : MonoBehaviour
 			datakyara.kyarasousuu();
 			if (datakyara.kyarakei >= 6)
 			{
-				MenuObj[52].SetActive(value: false);
+				MenuObj[52].SetActive(false);
 			}
 			else
 			{
-				MenuObj[52].SetActive(value: true);
+				MenuObj[52].SetActive(true);
 			}
 			if (suuji.rannku >= 10)
 			{
-				MenuObj[53].SetActive(value: false);
+				MenuObj[53].SetActive(false);
 			}
 			else
 			{
-				MenuObj[53].SetActive(value: true);
+				MenuObj[53].SetActive(true);
 			}
 			akahazusi();
-			KouseiSonota[0].SetActive(value: true);
+			KouseiSonota[0].SetActive(true);
 			playtimekeisann();
 		}
 	}
@@ -2235,14 +2235,14 @@ public class menubutton : MonoBehaviour
 	public void kyaraitirannSakusei()
 	{
 		akahazusi();
-		KouseiK1.SetActive(value: true);
-		KouseiK2.SetActive(value: true);
-		KouseiK3.SetActive(value: true);
+		KouseiK1.SetActive(true);
+		KouseiK2.SetActive(true);
+		KouseiK3.SetActive(true);
 		kyaraitirann.idm = 0;
 		kyaraitirann.KyaraItirannKousinn = 1;
 		itirantyuu = 1;
-		MenuObj[0].SetActive(value: true);
-		MenuObj[30].SetActive(value: false);
+		MenuObj[0].SetActive(true);
+		MenuObj[30].SetActive(false);
 		if (SaidaiKyara == 48)
 		{
 			// Content height fits 8 or 6 rows of icons.
@@ -2271,7 +2271,7 @@ public class menubutton : MonoBehaviour
 		else if (menuiti == 3)
 		{
 			baatext.text = "社員一覧" + "";
-			MenuObj[0].SetActive(value: false);
+			MenuObj[0].SetActive(false);
 		}
 		souto.syurui--;
 		buttonSouto();
@@ -2328,13 +2328,13 @@ public class menubutton : MonoBehaviour
 		}
 		if (souto.soutoZokusei == 1)
 		{
-			MenuObj[5].SetActive(value: true);
-			MenuObj[6].SetActive(value: false);
+			MenuObj[5].SetActive(true);
+			MenuObj[6].SetActive(false);
 		}
 		else if (souto.soutoZokusei == 0)
 		{
-			MenuObj[5].SetActive(value: false);
-			MenuObj[6].SetActive(value: true);
+			MenuObj[5].SetActive(false);
+			MenuObj[6].SetActive(true);
 		}
 	}
 
@@ -2348,15 +2348,15 @@ public class menubutton : MonoBehaviour
 
 	public void buttonsyainnitirann()
 	{
-		KouseiKM.SetActive(value: false);
+		KouseiKM.SetActive(false);
 		kyaraitirannSakusei();
 	}
 
 	public void buttonZukann()
 	{
 		se.toto[1] = 1;
-		KouseiKM.SetActive(value: false);
-		MenuObj[31].SetActive(value: true);
+		KouseiKM.SetActive(false);
+		MenuObj[31].SetActive(true);
 		datakyara.kyarasousuu();
 		MenuTxt[16].text = "社員数：" + datakyara.kyarakei;
 		MenuTxt[17].text = "(コンプ率" + datakyara.konpu + "%)";
@@ -2378,7 +2378,7 @@ public class menubutton : MonoBehaviour
 				MenuTxt[18].text = "No." + num;
 				bobj[j] = (GameObject)Resources.Load("Prefabs/Zukakyara");
 				GameObject gameObject = Object.Instantiate(bobj[j]);
-				gameObject.transform.SetParent(fuuiti5.transform, worldPositionStays: false);
+				gameObject.transform.SetParent(fuuiti5.transform, false);
 				Vector3 position = gameObject.transform.position;
 				// Column j at x = 0.9j - 2.3, row i at y = -1.5i + 5.5; e.g. row 1, col 1 is
 				// (-1.4, 4.0).
@@ -2400,7 +2400,7 @@ public class menubutton : MonoBehaviour
 			component.sprite = Resources.Load<Sprite>("rea/" + path);
 			bobj[i] = (GameObject)Resources.Load("Prefabs/ZukannMidasi");
 			GameObject gameObject2 = Object.Instantiate(bobj[i]);
-			gameObject2.transform.SetParent(fuuiti5.transform, worldPositionStays: false);
+			gameObject2.transform.SetParent(fuuiti5.transform, false);
 			Vector3 position2 = gameObject2.transform.position;
 			position2.y += (float)((double)i * -1.5 + 0.8);
 			gameObject2.transform.position = position2;
@@ -2461,12 +2461,12 @@ public class menubutton : MonoBehaviour
 		}
 		else if (menuiti == 1)
 		{
-			KouseiH[0].SetActive(value: true);
+			KouseiH[0].SetActive(true);
 			hakenngamenn();
 		}
 		else if (menuiti == 2)
 		{
-			KouseiB1.SetActive(value: true);
+			KouseiB1.SetActive(true);
 			batogamenn();
 			itirantyuu = 0;
 			batoNo = 0;
@@ -2478,14 +2478,14 @@ public class menubutton : MonoBehaviour
 		}
 		else if (menuiti == 3)
 		{
-			KouseiKM.SetActive(value: true);
+			KouseiKM.SetActive(true);
 			kunnrenngamenn();
 			itirantyuu = 0;
 			kunnrennNo = 0;
 		}
-		KouseiK1.SetActive(value: false);
-		KouseiK2.SetActive(value: false);
-		KouseiK3.SetActive(value: false);
+		KouseiK1.SetActive(false);
+		KouseiK2.SetActive(false);
+		KouseiK3.SetActive(false);
 		gamennidou();
 	}
 
@@ -2501,24 +2501,24 @@ public class menubutton : MonoBehaviour
 		}
 		if (menuiti == 1 && itirantyuu == 0)
 		{
-			KouseiH[0].SetActive(value: true);
+			KouseiH[0].SetActive(true);
 			hakenngamenn();
 		}
 		else if (menuiti == 2 && battle.BatoNow == 14)
 		{
-			KouseiBato[4].SetActive(value: true);
-			KouseiBato[5].SetActive(value: true);
+			KouseiBato[4].SetActive(true);
+			KouseiBato[5].SetActive(true);
 			battle.BatoNow = 15;
 			logowait.AllWait = 0;
 		}
 		else if (menuiti == 2 && SentakuKaisya < 999 && itirantyuu == 1)
 		{
-			KouseiK1.SetActive(value: true);
-			KouseiK2.SetActive(value: true);
+			KouseiK1.SetActive(true);
+			KouseiK2.SetActive(true);
 		}
 		else if (menuiti == 2 && SentakuKaisya < 999 && BatoHensei == 2)
 		{
-			KouseiB1.SetActive(value: true);
+			KouseiB1.SetActive(true);
 			batogamenn();
 			BatoHensei = 1;
 			batobuttonModori();
@@ -2529,7 +2529,7 @@ public class menubutton : MonoBehaviour
 		}
 		else if (menuiti == 2 && itirantyuu == 0)
 		{
-			KouseiB1.SetActive(value: true);
+			KouseiB1.SetActive(true);
 			batogamenn();
 		}
 		else if (menuiti == 3 && itirantyuu == 0)
@@ -2545,13 +2545,13 @@ public class menubutton : MonoBehaviour
 		}
 		else if (menuiti <= 2 && itirantyuu == 1)
 		{
-			KouseiK1.SetActive(value: true);
-			KouseiK2.SetActive(value: true);
+			KouseiK1.SetActive(true);
+			KouseiK2.SetActive(true);
 		}
 		else if (menuiti == 3)
 		{
-			KouseiK1.SetActive(value: true);
-			KouseiK2.SetActive(value: true);
+			KouseiK1.SetActive(true);
+			KouseiK2.SetActive(true);
 		}
 		else if (menuiti == 4)
 		{
@@ -2579,11 +2579,11 @@ public class menubutton : MonoBehaviour
 		}
 		else
 		{
-			KouseiKS1.SetActive(value: false);
-			KouseiKS3.SetActive(value: false);
+			KouseiKS1.SetActive(false);
+			KouseiKS3.SetActive(false);
 		}
-		KouseiKS2.SetActive(value: false);
-		KouseiKS4.SetActive(value: false);
+		KouseiKS2.SetActive(false);
+		KouseiKS4.SetActive(false);
 		gamennidou();
 	}
 
@@ -2591,15 +2591,15 @@ public class menubutton : MonoBehaviour
 	{
 		se.toto[1] = 1;
 		hakenn[hakennNo] = kyaraitirann.sentakuID;
-		KouseiH[0].SetActive(value: true);
+		KouseiH[0].SetActive(true);
 		hakenngamenn();
-		KouseiK1.SetActive(value: false);
-		KouseiK2.SetActive(value: false);
-		KouseiK3.SetActive(value: false);
-		KouseiKS1.SetActive(value: false);
-		KouseiKS2.SetActive(value: false);
-		KouseiKS3.SetActive(value: false);
-		KouseiKS4.SetActive(value: false);
+		KouseiK1.SetActive(false);
+		KouseiK2.SetActive(false);
+		KouseiK3.SetActive(false);
+		KouseiKS1.SetActive(false);
+		KouseiKS2.SetActive(false);
+		KouseiKS3.SetActive(false);
+		KouseiKS4.SetActive(false);
 		gamennidou();
 	}
 
@@ -2607,8 +2607,8 @@ public class menubutton : MonoBehaviour
 	{
 		zokuseiiti = 1;
 		zokuseihannei();
-		monniti1.SetActive(value: true);
-		zokubo1.SetActive(value: false);
+		monniti1.SetActive(true);
+		zokubo1.SetActive(false);
 		kyaraitirann.idm = 0;
 		kyaraitirann.KyaraItirannKousinn = 1;
 	}
@@ -2617,8 +2617,8 @@ public class menubutton : MonoBehaviour
 	{
 		zokuseiiti = 2;
 		zokuseihannei();
-		monniti2.SetActive(value: true);
-		zokubo2.SetActive(value: false);
+		monniti2.SetActive(true);
+		zokubo2.SetActive(false);
 		kyaraitirann.idm = 0;
 		kyaraitirann.KyaraItirannKousinn = 1;
 	}
@@ -2627,8 +2627,8 @@ public class menubutton : MonoBehaviour
 	{
 		zokuseiiti = 3;
 		zokuseihannei();
-		monniti3.SetActive(value: true);
-		zokubo3.SetActive(value: false);
+		monniti3.SetActive(true);
+		zokubo3.SetActive(false);
 		kyaraitirann.idm = 0;
 		kyaraitirann.KyaraItirannKousinn = 1;
 	}
@@ -2637,8 +2637,8 @@ public class menubutton : MonoBehaviour
 	{
 		zokuseiiti = 4;
 		zokuseihannei();
-		monniti4.SetActive(value: true);
-		zokubo4.SetActive(value: false);
+		monniti4.SetActive(true);
+		zokubo4.SetActive(false);
 		kyaraitirann.idm = 0;
 		kyaraitirann.KyaraItirannKousinn = 1;
 	}
@@ -2646,14 +2646,14 @@ public class menubutton : MonoBehaviour
 	private void zokuseihannei()
 	{
 		se.toto[1] = 1;
-		monniti1.SetActive(value: false);
-		monniti2.SetActive(value: false);
-		monniti3.SetActive(value: false);
-		monniti4.SetActive(value: false);
-		zokubo1.SetActive(value: true);
-		zokubo2.SetActive(value: true);
-		zokubo3.SetActive(value: true);
-		zokubo4.SetActive(value: true);
+		monniti1.SetActive(false);
+		monniti2.SetActive(false);
+		monniti3.SetActive(false);
+		monniti4.SetActive(false);
+		zokubo1.SetActive(true);
+		zokubo2.SetActive(true);
+		zokubo3.SetActive(true);
+		zokubo4.SetActive(true);
 	}
 
 	/// <summary>
@@ -2661,47 +2661,47 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	private void homejynnbi()
 	{
-		KouseiHome[0].SetActive(value: true);
-		KouseiHome[1].SetActive(value: true);
-		KouseiKS1.SetActive(value: true);
+		KouseiHome[0].SetActive(true);
+		KouseiHome[1].SetActive(true);
+		KouseiKS1.SetActive(true);
 		if (nojya >= 1 && nojya < 3)
 		{
-			MenuObj[78].SetActive(value: true);
+			MenuObj[78].SetActive(true);
 		}
 		else
 		{
-			MenuObj[78].SetActive(value: false);
+			MenuObj[78].SetActive(false);
 		}
-		MenuObj[79].SetActive(value: false);
-		MenuObj[89].SetActive(value: false);
+		MenuObj[79].SetActive(false);
+		MenuObj[89].SetActive(false);
 		if (nojya == 1)
 		{
-			MenuObj[79].SetActive(value: true);
+			MenuObj[79].SetActive(true);
 		}
 		else if (nojya == 2)
 		{
-			MenuObj[89].SetActive(value: true);
+			MenuObj[89].SetActive(true);
 		}
 		if (databatoru.Bkuria[184] == 1 && shop.KAKINN[4] == 0)
 		{
-			MenuObj[115].SetActive(value: true);
+			MenuObj[115].SetActive(true);
 		}
 		else
 		{
-			MenuObj[115].SetActive(value: false);
+			MenuObj[115].SetActive(false);
 		}
 		if (suuji.rannku >= 3)
 		{
-			MenuObj[26].SetActive(value: false);
+			MenuObj[26].SetActive(false);
 		}
 		else
 		{
-			MenuObj[26].SetActive(value: true);
+			MenuObj[26].SetActive(true);
 		}
 		if (kannbann > 0)
 		{
-			KouseiKS3.SetActive(value: true);
-			kannbannfukidasi.SetActive(value: true);
+			KouseiKS3.SetActive(true);
+			kannbannfukidasi.SetActive(true);
 			kyaraitirann.yomiID = 1;
 			Vector3 position = KouseiKS3.transform.position;
 			position.y = -8.3f;
@@ -2721,7 +2721,7 @@ public class menubutton : MonoBehaviour
 			suuji.sikinnak = 0;
 			suuji.tikeak = 0;
 			suuji.enajiak = 0;
-			kannbannfukidasi.SetActive(value: false);
+			kannbannfukidasi.SetActive(false);
 		}
 		homuupgure();
 	}
@@ -2783,18 +2783,18 @@ public class menubutton : MonoBehaviour
 		{
 			if (upgurekane[k] > suuji.sikinn)
 			{
-				upgurefuka[k].SetActive(value: true);
+				upgurefuka[k].SetActive(true);
 			}
 			else
 			{
-				upgurefuka[k].SetActive(value: false);
+				upgurefuka[k].SetActive(false);
 			}
 		}
 	}
 
 	public void buttonkannbann()
 	{
-		KouseiKM.SetActive(value: false);
+		KouseiKM.SetActive(false);
 		kyaraitirannSakusei();
 	}
 
@@ -2875,26 +2875,26 @@ public class menubutton : MonoBehaviour
 	{
 		if (shop.KAKINN[1] >= 1)
 		{
-			MenuObj[69].SetActive(value: false);
+			MenuObj[69].SetActive(false);
 		}
 		else
 		{
-			MenuObj[69].SetActive(value: true);
+			MenuObj[69].SetActive(true);
 		}
 		if (TyuutoNow < 998)
 		{
-			MenuObj[117].SetActive(value: false);
+			MenuObj[117].SetActive(false);
 		}
 		else
 		{
-			MenuObj[117].SetActive(value: true);
+			MenuObj[117].SetActive(true);
 		}
 		Image component = default(Image);
 		for (int i = 1; i <= 3; i++)
 		{
-			MenuObj[10 + i].SetActive(value: false);
-			MenuObj[19 + i].SetActive(value: false);
-			MenuObj[22 + i].SetActive(value: false);
+			MenuObj[10 + i].SetActive(false);
+			MenuObj[19 + i].SetActive(false);
+			MenuObj[22 + i].SetActive(false);
 			PlayerPrefs.SetInt("hakenn" + i, hakenn[i]);
 			component = hakennIcon[i].GetComponent<Image>();
 			keisann.reakeisann(hakenn[i]);
@@ -2904,20 +2904,20 @@ public class menubutton : MonoBehaviour
 			component.sprite = Resources.Load<Sprite>("rea/" + keisann.reamaaku);
 			if (datakyara.JYO[hakenn[i]] == 1)
 			{
-				hakennumu[i * 2 - 2].SetActive(value: false);
-				hakennumu[i * 2 - 1].SetActive(value: true);
+				hakennumu[i * 2 - 2].SetActive(false);
+				hakennumu[i * 2 - 1].SetActive(true);
 				hakenntopjyouhou(datakyara.HAKE[i], i, hakenn[i]);
 			}
 			else if (datakyara.JYO[hakenn[i]] == 2 && hakenn[i] > 0)
 			{
-				hakennumu[i * 2 - 2].SetActive(value: false);
-				hakennumu[i * 2 - 1].SetActive(value: false);
-				hakennumu[i + 5].SetActive(value: true);
+				hakennumu[i * 2 - 2].SetActive(false);
+				hakennumu[i * 2 - 1].SetActive(false);
+				hakennumu[i + 5].SetActive(true);
 			}
 			else
 			{
-				hakennumu[i * 2 - 2].SetActive(value: true);
-				hakennumu[i + 5].SetActive(value: false);
+				hakennumu[i * 2 - 2].SetActive(true);
+				hakennumu[i + 5].SetActive(false);
 			}
 			sute[i].text = string.Empty;
 			if (datakyara.LV[hakenn[i]] > 0)
@@ -2925,15 +2925,15 @@ public class menubutton : MonoBehaviour
 				sute[i].text = "ＬＶ:" + datakyara.LV[hakenn[i]] + "\n戦闘:" + datakyara.SE[hakenn[i]] + "\n器用:" + datakyara.KI[hakenn[i]] + "\n消費:" + datakyara.SY[hakenn[i]];
 				if (datakyara.LV[hakenn[i]] == 99)
 				{
-					MenuObj[10 + i].SetActive(value: true);
+					MenuObj[10 + i].SetActive(true);
 				}
 				if (suuji.rannku >= 5)
 				{
-					MenuObj[19 + i].SetActive(value: true);
+					MenuObj[19 + i].SetActive(true);
 				}
 				if (suuji.rannku >= 1000000)
 				{
-					MenuObj[22 + i].SetActive(value: true);
+					MenuObj[22 + i].SetActive(true);
 				}
 			}
 		}
@@ -2993,13 +2993,13 @@ public class menubutton : MonoBehaviour
 		hakennsute[k].text = "●" + datahakenn.Hname[j].Substring(0, 6) + "\n\u3000" + datahakenn.Hname[j].Substring(6) + "\n時間\u3000\u3000" + text + "\n成功率\u3000" + num + "%\n消耗率\u3000" + datahakenn.Hsyoumou[j] + "%";
 		if (j == 39)
 		{
-			hakennumu[8 + k].SetActive(value: false);
-			MenuObj[43 + k].SetActive(value: true);
+			hakennumu[8 + k].SetActive(false);
+			MenuObj[43 + k].SetActive(true);
 		}
 		else
 		{
-			hakennumu[8 + k].SetActive(value: true);
-			MenuObj[43 + k].SetActive(value: false);
+			hakennumu[8 + k].SetActive(true);
+			MenuObj[43 + k].SetActive(false);
 			hakennsute2[k].text = "  ＜成功報酬＞\n\u3000\u3000\u3000" + datahakenn.Hsikinn[j] + "\n\u3000\u3000\u3000" + datahakenn.Htike[j] + "\n\u3000\u3000\u3000" + datahakenn.Hena[j];
 		}
 	}
@@ -3075,9 +3075,9 @@ public class menubutton : MonoBehaviour
 		}
 		else
 		{
-			MenuObj[42].SetActive(value: true);
-			MenuObj[29].SetActive(value: true);
-			MenuObj[71].SetActive(value: true);
+			MenuObj[42].SetActive(true);
+			MenuObj[29].SetActive(true);
+			MenuObj[71].SetActive(true);
 		}
 	}
 
@@ -3088,25 +3088,25 @@ public class menubutton : MonoBehaviour
 	{
 		time.nokorimoto[hakennNoCM] -= time.nokori[hakennNoCM] / 2;
 		PlayerPrefs.SetInt("nokorimotoH[" + hakennNoCM + "]", time.nokorimoto[hakennNoCM]);
-		MenuObj[42].SetActive(value: true);
-		MenuObj[29].SetActive(value: true);
-		MenuObj[47].SetActive(value: true);
+		MenuObj[42].SetActive(true);
+		MenuObj[29].SetActive(true);
+		MenuObj[47].SetActive(true);
 	}
 
 	public void YesButtonCM3()
 	{
 		logowait.AllWait = 0;
 		se.toto[1] = 1;
-		MenuObj[42].SetActive(value: false);
-		MenuObj[29].SetActive(value: false);
-		MenuObj[47].SetActive(value: false);
+		MenuObj[42].SetActive(false);
+		MenuObj[29].SetActive(false);
+		MenuObj[47].SetActive(false);
 	}
 
 	public void hakenntop()
 	{
 		se.toto[2] = 1;
-		KouseiH[0].SetActive(value: true);
-		KouseiH[1].SetActive(value: false);
+		KouseiH[0].SetActive(true);
+		KouseiH[1].SetActive(false);
 	}
 
 	public void hakenntyuusi1()
@@ -3133,21 +3133,21 @@ public class menubutton : MonoBehaviour
 		logowait.AllWait = 1;
 		SenntakuTaipu = 1;
 		SentakuText[0].text = "派遣を中止しますか？\n(報酬は得られません)";
-		Senntakusi[0].SetActive(value: true);
+		Senntakusi[0].SetActive(true);
 	}
 
 	public void sabamisskuri()
 	{
 		se.toto[1] = 1;
 		logowait.AllWait = 0;
-		MenuObj[108].SetActive(value: false);
+		MenuObj[108].SetActive(false);
 	}
 
 	public void taimemisskuri()
 	{
 		se.toto[1] = 1;
 		logowait.AllWait = 0;
-		MenuObj[109].SetActive(value: false);
+		MenuObj[109].SetActive(false);
 	}
 
 	public void TannkiHakennButton()
@@ -3182,8 +3182,8 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	public void hakennbuttonSakusei()
 	{
-		KouseiH[0].SetActive(value: false);
-		KouseiH[1].SetActive(value: true);
+		KouseiH[0].SetActive(false);
+		KouseiH[1].SetActive(true);
 		int num = 1;
 		for (int i = 1 + SentakuKaisya * 10; i <= 9 + SentakuKaisya * 10; i++)
 		{
@@ -3201,7 +3201,7 @@ public class menubutton : MonoBehaviour
 			hakennitirann.idH = j + SentakuKaisya * 10;
 			bobj[j] = (GameObject)Resources.Load("Prefabs/ButtonHakennAss");
 			GameObject gameObject = Object.Instantiate(bobj[j]);
-			gameObject.transform.SetParent(fuuiti3.transform, worldPositionStays: false);
+			gameObject.transform.SetParent(fuuiti3.transform, false);
 			Vector3 position = gameObject.transform.position;
 			position.y += (float)((double)j * 1.7);
 			gameObject.transform.position = position;
@@ -3285,13 +3285,13 @@ public class menubutton : MonoBehaviour
 		{
 			MenuTxt[7].text = "バトル編成";
 			Object.Destroy(prefabBATO);
-			KouseiBato[6].SetActive(value: true);
-			KouseiBato[8].SetActive(value: false);
+			KouseiBato[6].SetActive(true);
+			KouseiBato[8].SetActive(false);
 		}
 		else if (BatoHensei == 1)
 		{
 			MenuTxt[7].text = "バトル前確認";
-			KouseiBato[8].SetActive(value: true);
+			KouseiBato[8].SetActive(true);
 			Object.Destroy(prefabBATO);
 			if (140 <= battle.BatoId)
 			{
@@ -3311,18 +3311,18 @@ public class menubutton : MonoBehaviour
 			}
 			bobj[battle.BatoId] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
 			prefabBATO = Object.Instantiate(bobj[battle.BatoId]);
-			prefabBATO.transform.SetParent(fuuiti4.transform, worldPositionStays: false);
+			prefabBATO.transform.SetParent(fuuiti4.transform, false);
 			prefabBATO.GetComponent<Image>().enabled = false;
 			BatoHensei = 2;
 		}
-		batoback[1].SetActive(value: false);
-		batoback[2].SetActive(value: false);
-		batoback[3].SetActive(value: false);
-		batoback[batotagu].SetActive(value: true);
-		batota[1].SetActive(value: false);
-		batota[2].SetActive(value: false);
-		batota[3].SetActive(value: false);
-		batota[batotagu].SetActive(value: true);
+		batoback[1].SetActive(false);
+		batoback[2].SetActive(false);
+		batoback[3].SetActive(false);
+		batoback[batotagu].SetActive(true);
+		batota[1].SetActive(false);
+		batota[2].SetActive(false);
+		batota[3].SetActive(false);
+		batota[batotagu].SetActive(true);
 		MenuTxt[1].text = "最大ダメージ：" + battle.MaxDame;
 		batoruOk = 0;
 		battle.EnaNow = 0;
@@ -3333,20 +3333,20 @@ public class menubutton : MonoBehaviour
 		{
 			if (datakyara.JYO[bato[i]] == 1)
 			{
-				batohake[i - num2].SetActive(value: true);
+				batohake[i - num2].SetActive(true);
 				batoruOk = 1;
 			}
 			else
 			{
-				batohake[i - num2].SetActive(value: false);
+				batohake[i - num2].SetActive(false);
 			}
 			if (datakyara.JYO[bato[i]] == 2 && bato[i] > 0)
 			{
-				batokunn[i - num2].SetActive(value: true);
+				batokunn[i - num2].SetActive(true);
 			}
 			else
 			{
-				batokunn[i - num2].SetActive(value: false);
+				batokunn[i - num2].SetActive(false);
 			}
 			PlayerPrefs.SetInt("bato" + i, bato[i]);
 			component = batoIcon[i - num2].GetComponent<Image>();
@@ -3366,35 +3366,35 @@ public class menubutton : MonoBehaviour
 		batosute[4].text = "◆総消費:" + battle.EnaNow;
 		batosute[5].text = "◆総戦力:" + num;
 		itirantyuu = 0;
-		batoNosousa[0].SetActive(value: false);
+		batoNosousa[0].SetActive(false);
 		if (suuji.enaji < battle.EnaNow)
 		{
-			batoNosousa[2].SetActive(value: true);
-			batoNosousa[0].SetActive(value: true);
+			batoNosousa[2].SetActive(true);
+			batoNosousa[0].SetActive(true);
 		}
 		else
 		{
-			batoNosousa[2].SetActive(value: false);
+			batoNosousa[2].SetActive(false);
 		}
 		if (TyuutoNow == 999 && SentakuKaisya != 999)
 		{
-			batoNosousa[4].SetActive(value: true);
+			batoNosousa[4].SetActive(true);
 		}
 		else
 		{
-			batoNosousa[4].SetActive(value: false);
+			batoNosousa[4].SetActive(false);
 		}
 		if (batoruOk == 0)
 		{
-			batoNosousa[1].SetActive(value: false);
+			batoNosousa[1].SetActive(false);
 		}
 		else
 		{
-			batoNosousa[1].SetActive(value: true);
-			batoNosousa[0].SetActive(value: true);
-			batoNosousa[4].SetActive(value: false);
+			batoNosousa[1].SetActive(true);
+			batoNosousa[0].SetActive(true);
+			batoNosousa[4].SetActive(false);
 		}
-		batoNosousa[5].SetActive(value: false);
+		batoNosousa[5].SetActive(false);
 		int num3 = 0;
 		// Rarity-limit stages 101 to 139 come in threes; band j allows only staff (j*6-5) to j*6.
 		// E.g. stage 104 is band 2, staff 7-12.
@@ -3416,42 +3416,42 @@ public class menubutton : MonoBehaviour
 				}
 				if (bato[k] >= 1)
 				{
-					batoNosousa[0].SetActive(value: true);
-					batoNosousa[5].SetActive(value: true);
-					batoNosousa[4].SetActive(value: false);
+					batoNosousa[0].SetActive(true);
+					batoNosousa[5].SetActive(true);
+					batoNosousa[4].SetActive(false);
 				}
 			}
 		}
 		if (bato[1 + num2] == 0 && bato[2 + num2] == 0 && bato[3 + num2] == 0)
 		{
-			batoNosousa[0].SetActive(value: true);
-			batoNosousa[3].SetActive(value: true);
-			batoNosousa[4].SetActive(value: false);
+			batoNosousa[0].SetActive(true);
+			batoNosousa[3].SetActive(true);
+			batoNosousa[4].SetActive(false);
 		}
 		else
 		{
-			batoNosousa[3].SetActive(value: false);
+			batoNosousa[3].SetActive(false);
 		}
 		if (SentakuKaisya == 999)
 		{
-			batoNosousa[0].SetActive(value: false);
+			batoNosousa[0].SetActive(false);
 		}
 		// The swap buttons show only when a pair has someone to swap.
 		if (bato[num2 + 1] > 0 || bato[num2 + 2] > 0)
 		{
-			MenuObj[8].SetActive(value: true);
+			MenuObj[8].SetActive(true);
 		}
 		else
 		{
-			MenuObj[8].SetActive(value: false);
+			MenuObj[8].SetActive(false);
 		}
 		if (bato[num2 + 3] > 0 || bato[num2 + 2] > 0)
 		{
-			MenuObj[9].SetActive(value: true);
+			MenuObj[9].SetActive(true);
 		}
 		else
 		{
-			MenuObj[9].SetActive(value: false);
+			MenuObj[9].SetActive(false);
 		}
 	}
 
@@ -3506,27 +3506,27 @@ public class menubutton : MonoBehaviour
 	public void batobuttonMap()
 	{
 		SentakuKaisya = 999;
-		MenuObj[30].SetActive(value: false);
+		MenuObj[30].SetActive(false);
 		batoitirann.idH = 999;
 		Invoke("nomabatokesi", 0f);
 		if (suuji.rannku >= 7)
 		{
-			MenuObj[18].SetActive(value: true);
+			MenuObj[18].SetActive(true);
 		}
 		else
 		{
-			MenuObj[18].SetActive(value: false);
+			MenuObj[18].SetActive(false);
 		}
 		if (databatoru.Bkuria[161] >= 1)
 		{
-			MenuObj[19].SetActive(value: true);
+			MenuObj[19].SetActive(true);
 		}
 		else
 		{
-			MenuObj[19].SetActive(value: false);
+			MenuObj[19].SetActive(false);
 		}
-		KouseiB1.SetActive(value: false);
-		KouseiBato[6].SetActive(value: true);
+		KouseiB1.SetActive(false);
+		KouseiBato[6].SetActive(true);
 	}
 
 	public void batoHennseiModori()
@@ -3535,8 +3535,8 @@ public class menubutton : MonoBehaviour
 		if (BatoHensei == 2)
 		{
 			BatoHensei = 0;
-			KouseiB1.SetActive(value: false);
-			KouseiBato[6].SetActive(value: false);
+			KouseiB1.SetActive(false);
+			KouseiBato[6].SetActive(false);
 		}
 		else if (SentakuKaisya == 999)
 		{
@@ -3714,7 +3714,7 @@ public class menubutton : MonoBehaviour
 		int num2 = 0;
 		if (SentakuKaisya == 190)
 		{
-			MenuObj[30].SetActive(value: true);
+			MenuObj[30].SetActive(true);
 			Image component = MenuObj[30].GetComponent<Image>();
 			component.sprite = Resources.Load<Sprite>("Bg/460-free-backgrounds");
 			SentakuKaisya = 0;
@@ -3740,17 +3740,17 @@ public class menubutton : MonoBehaviour
 				batoitirann.idH = idH;
 				bobj[i] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
 				GameObject gameObject = Object.Instantiate(bobj[i]);
-				gameObject.transform.SetParent(fuuiti2.transform, worldPositionStays: false);
+				gameObject.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position = gameObject.transform.position;
 				position.y += (float)((double)i * 1.8);
 				position.x += 0.1f;
 				gameObject.transform.position = position;
 			}
 			SentakuKaisya = 190;
-			KouseiB1.SetActive(value: false);
-			KouseiBato[0].SetActive(value: true);
-			KouseiBato[6].SetActive(value: false);
-			KouseiBato[9].SetActive(value: false);
+			KouseiB1.SetActive(false);
+			KouseiBato[0].SetActive(true);
+			KouseiBato[6].SetActive(false);
+			KouseiBato[9].SetActive(false);
 			KouseiBato[0].GetComponent<ScrollRect>().enabled = false;
 			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 956f);
 		}
@@ -3764,7 +3764,7 @@ public class menubutton : MonoBehaviour
 					num3++;
 				}
 			}
-			MenuObj[30].SetActive(value: true);
+			MenuObj[30].SetActive(true);
 			Image component2 = MenuObj[30].GetComponent<Image>();
 			component2.sprite = Resources.Load<Sprite>("Bg/560-backgrounds-free");
 			SentakuKaisya = 0;
@@ -3799,16 +3799,16 @@ public class menubutton : MonoBehaviour
 				batoitirann.idH = num5;
 				bobj[l] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
 				GameObject gameObject2 = Object.Instantiate(bobj[l]);
-				gameObject2.transform.SetParent(fuuiti2.transform, worldPositionStays: false);
+				gameObject2.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position2 = gameObject2.transform.position;
 				position2.y += (float)((double)(l - num4) * 1.7);
 				gameObject2.transform.position = position2;
 			}
 			SentakuKaisya = 100;
-			KouseiB1.SetActive(value: false);
-			KouseiBato[0].SetActive(value: true);
-			KouseiBato[6].SetActive(value: false);
-			KouseiBato[9].SetActive(value: false);
+			KouseiB1.SetActive(false);
+			KouseiBato[0].SetActive(true);
+			KouseiBato[6].SetActive(false);
+			KouseiBato[9].SetActive(false);
 			KouseiBato[0].GetComponent<ScrollRect>().enabled = true;
 			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * (num3 - num4) + 140);
 		}
@@ -3832,15 +3832,15 @@ public class menubutton : MonoBehaviour
 				batoitirann.idH = num8 + SentakuKaisya * 10;
 				bobj[num8] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
 				GameObject gameObject3 = Object.Instantiate(bobj[num8]);
-				gameObject3.transform.SetParent(fuuiti2.transform, worldPositionStays: false);
+				gameObject3.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position3 = gameObject3.transform.position;
 				position3.y += (float)((double)num8 * 1.7);
 				gameObject3.transform.position = position3;
 			}
-			KouseiB1.SetActive(value: false);
-			KouseiBato[0].SetActive(value: true);
-			KouseiBato[6].SetActive(value: false);
-			KouseiBato[9].SetActive(value: true);
+			KouseiB1.SetActive(false);
+			KouseiBato[0].SetActive(true);
+			KouseiBato[6].SetActive(false);
+			KouseiBato[9].SetActive(true);
 			KouseiBato[0].GetComponent<ScrollRect>().enabled = true;
 			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * num6 + 140);
 		}
@@ -3851,13 +3851,13 @@ public class menubutton : MonoBehaviour
 		se.toto[2] = 1;
 		batoitirann.idH = 999;
 		Invoke("nomabatokesi", 0f);
-		KouseiB1.SetActive(value: true);
-		KouseiBato[6].SetActive(value: true);
+		KouseiB1.SetActive(true);
+		KouseiBato[6].SetActive(true);
 	}
 
 	public void nomabatokesi()
 	{
-		KouseiBato[0].SetActive(value: false);
+		KouseiBato[0].SetActive(false);
 	}
 
 	public void batotopsoto()
@@ -3869,7 +3869,7 @@ public class menubutton : MonoBehaviour
 	public void batotop()
 	{
 		batogamenn();
-		KouseiB1.SetActive(value: true);
+		KouseiB1.SetActive(true);
 	}
 
 	/// <summary>
@@ -3926,15 +3926,15 @@ public class menubutton : MonoBehaviour
 		logowait.AllWait = 1;
 		SenntakuTaipu = 3;
 		SentakuText[0].text = "消費エナジーを10倍にして、味方の\n全ステータスを30%アップしてバトル!\n<size=46><color=#ddddddff>（消費エナジー：" + battle.EnaNow * 10 + ")</color></size>";
-		Senntakusi[0].SetActive(value: true);
-		MenuObj[40].SetActive(value: true);
+		Senntakusi[0].SetActive(true);
+		MenuObj[40].SetActive(true);
 		if (suuji.enaji >= battle.EnaNow * 10 & (SentakuKaisya != 999))
 		{
-			MenuObj[43].SetActive(value: false);
+			MenuObj[43].SetActive(false);
 		}
 		else
 		{
-			MenuObj[43].SetActive(value: true);
+			MenuObj[43].SetActive(true);
 		}
 	}
 
@@ -3944,7 +3944,7 @@ public class menubutton : MonoBehaviour
 		logowait.AllWait = 1;
 		SenntakuTaipu = 5;
 		SentakuText[0].text = "１日１回限定！\n獲得経験値をドーンと１０倍！\n<size=46><color=#ddddddff>（敗北した場合は持ち越し)</color></size>";
-		Senntakusi[0].SetActive(value: true);
+		Senntakusi[0].SetActive(true);
 	}
 
 	public void expbu2()
@@ -3953,7 +3953,7 @@ public class menubutton : MonoBehaviour
 		logowait.AllWait = 1;
 		SenntakuTaipu = 6;
 		SentakuText[0].text = "動画視聴でもう１回！\n獲得経験値をドーンと１０倍！\n<size=46><color=#ddddddff>（敗北した場合は持ち越し)</color></size>";
-		Senntakusi[0].SetActive(value: true);
+		Senntakusi[0].SetActive(true);
 	}
 
 	public void syainnjyunnbi()
@@ -3961,25 +3961,25 @@ public class menubutton : MonoBehaviour
 		datakyara.kyarasousuu();
 		syainn[0].text = "社員数：" + datakyara.kyarakei;
 		syainn[1].text = "(コンプ率" + datakyara.konpu + "%)";
-		KouseiKM.SetActive(value: true);
+		KouseiKM.SetActive(true);
 		kunnrennupgure();
 		kunnrenngamenn();
 		itirantyuu = 0;
 		if (suuji.rannku >= 9)
 		{
-			MenuObj[27].SetActive(value: false);
+			MenuObj[27].SetActive(false);
 		}
 		else
 		{
-			MenuObj[27].SetActive(value: true);
+			MenuObj[27].SetActive(true);
 		}
 		if (shop.KAKINN[2] >= 1)
 		{
-			MenuObj[70].SetActive(value: false);
+			MenuObj[70].SetActive(false);
 		}
 		else
 		{
-			MenuObj[70].SetActive(value: true);
+			MenuObj[70].SetActive(true);
 		}
 	}
 
@@ -4051,11 +4051,11 @@ public class menubutton : MonoBehaviour
 		{
 			if (kupgurekane[j] > suuji.sikinn)
 			{
-				kupgurefuka[j].SetActive(value: true);
+				kupgurefuka[j].SetActive(true);
 			}
 			else
 			{
-				kupgurefuka[j].SetActive(value: false);
+				kupgurefuka[j].SetActive(false);
 			}
 		}
 	}
@@ -4137,8 +4137,8 @@ public class menubutton : MonoBehaviour
 		kyarasyuusyuu(13, 6);
 		int num3 = syuusyuusuu;
 		MenuTxt[11].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
-		KouseiG1.SetActive(value: false);
-		KouseiGN.SetActive(value: true);
+		KouseiG1.SetActive(false);
+		KouseiGN.SetActive(true);
 		nokoritike(0);
 		GSyurui = 1;
 	}
@@ -4156,8 +4156,8 @@ public class menubutton : MonoBehaviour
 		kyarasyuusyuu(19, 6);
 		int num3 = syuusyuusuu;
 		MenuTxt[12].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
-		KouseiG1.SetActive(value: false);
-		MenuObj[7].SetActive(value: true);
+		KouseiG1.SetActive(false);
+		MenuObj[7].SetActive(true);
 		nokoritike(0);
 		GSyurui = 20;
 	}
@@ -4175,8 +4175,8 @@ public class menubutton : MonoBehaviour
 		kyarasyuusyuu(31, 6);
 		int num3 = syuusyuusuu;
 		MenuTxt[20].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
-		KouseiG1.SetActive(value: false);
-		MenuObj[35].SetActive(value: true);
+		KouseiG1.SetActive(false);
+		MenuObj[35].SetActive(true);
 		nokoritike(0);
 		GSyurui = 700;
 	}
@@ -4194,8 +4194,8 @@ public class menubutton : MonoBehaviour
 		kyarasyuusyuu(43, 6);
 		int num3 = syuusyuusuu;
 		MenuTxt[24].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
-		KouseiG1.SetActive(value: false);
-		MenuObj[39].SetActive(value: true);
+		KouseiG1.SetActive(false);
+		MenuObj[39].SetActive(true);
 		nokoritike(0);
 		GSyurui = 8000;
 	}
@@ -4228,11 +4228,11 @@ public class menubutton : MonoBehaviour
 	public void buttonGatyaModoru()
 	{
 		se.toto[2] = 1;
-		KouseiG1.SetActive(value: true);
-		KouseiGN.SetActive(value: false);
-		MenuObj[7].SetActive(value: false);
-		MenuObj[35].SetActive(value: false);
-		MenuObj[39].SetActive(value: false);
+		KouseiG1.SetActive(true);
+		KouseiGN.SetActive(false);
+		MenuObj[7].SetActive(false);
+		MenuObj[35].SetActive(false);
+		MenuObj[39].SetActive(false);
 	}
 
 	/// <summary>
@@ -4294,27 +4294,27 @@ public class menubutton : MonoBehaviour
 			obj.transform.position = position;
 			Object.Instantiate(obj, obj.transform.position, Quaternion.identity);
 			se.toto[8] = 1;
-			SousaFuuji.SetActive(value: true);
+			SousaFuuji.SetActive(true);
 			if (0 == battle.TekiDoro)
 			{
 				if (GSyurui == 1)
 				{
-					MenuObj[101].SetActive(value: true);
+					MenuObj[101].SetActive(true);
 				}
 				else if (GSyurui == 20)
 				{
-					MenuObj[102].SetActive(value: true);
+					MenuObj[102].SetActive(true);
 				}
 				else if (GSyurui == 700)
 				{
-					MenuObj[103].SetActive(value: true);
+					MenuObj[103].SetActive(true);
 				}
 				else if (GSyurui == 8000)
 				{
-					MenuObj[104].SetActive(value: true);
+					MenuObj[104].SetActive(true);
 				}
-				MenuObj[105].SetActive(value: true);
-				MenuObj[106].SetActive(value: true);
+				MenuObj[105].SetActive(true);
+				MenuObj[106].SetActive(true);
 			}
 		}
 		// Roll 1-100. Normal: 2% band 13-18, 14% band 7-12, else 1-6. The first branch can't
@@ -4622,7 +4622,7 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	private void gatyakekka()
 	{
-		MenuObj[106].SetActive(value: false);
+		MenuObj[106].SetActive(false);
 		gatyaD = 1;
 		Invoke("gatyakekka2", 0.3f);
 	}
@@ -4642,9 +4642,9 @@ public class menubutton : MonoBehaviour
 		{
 			gatyaW = 2;
 		}
-		MenuObj[75].SetActive(value: false);
-		KouseiBato[4].SetActive(value: false);
-		KouseiBato[5].SetActive(value: false);
+		MenuObj[75].SetActive(false);
+		KouseiBato[4].SetActive(false);
+		KouseiBato[5].SetActive(false);
 		if (atari == 1)
 		{
 			GameObject obj = (GameObject)Resources.Load("Prefabs/GatyaEfe4b");
@@ -4680,23 +4680,23 @@ public class menubutton : MonoBehaviour
 		{
 			se.toto[otoyoyaku] = 1;
 		}
-		SousaFuuji.SetActive(value: false);
-		MenuObj[101].SetActive(value: false);
-		MenuObj[102].SetActive(value: false);
-		MenuObj[103].SetActive(value: false);
-		MenuObj[104].SetActive(value: false);
-		MenuObj[105].SetActive(value: false);
-		KouseiGN.SetActive(value: false);
-		MenuObj[7].SetActive(value: false);
-		MenuObj[35].SetActive(value: false);
-		MenuObj[39].SetActive(value: false);
-		KouseiKS1.SetActive(value: true);
-		KouseiKS2.SetActive(value: true);
-		KouseiKS3.SetActive(value: true);
-		KouseiKS4.SetActive(value: true);
+		SousaFuuji.SetActive(false);
+		MenuObj[101].SetActive(false);
+		MenuObj[102].SetActive(false);
+		MenuObj[103].SetActive(false);
+		MenuObj[104].SetActive(false);
+		MenuObj[105].SetActive(false);
+		KouseiGN.SetActive(false);
+		MenuObj[7].SetActive(false);
+		MenuObj[35].SetActive(false);
+		MenuObj[39].SetActive(false);
+		KouseiKS1.SetActive(true);
+		KouseiKS2.SetActive(true);
+		KouseiKS3.SetActive(true);
+		KouseiKS4.SetActive(true);
 		if (datakyara.LV[kyaraitirann.sentakuID] == 0)
 		{
-			gatyasinnkyuu[0].SetActive(value: true);
+			gatyasinnkyuu[0].SetActive(true);
 			datakyara.LV[kyaraitirann.sentakuID] = 1;
 			datakyara.kyarasousuu();
 			int num = datakyara.kyarakei % 6;
@@ -4714,44 +4714,44 @@ public class menubutton : MonoBehaviour
 		}
 		else if (datakyara.LV[kyaraitirann.sentakuID] >= 0)
 		{
-			gatyasinnkyuu[1].SetActive(value: true);
+			gatyasinnkyuu[1].SetActive(true);
 			// Levels 99 and 999 are caps; a duplicate at the cap doesn't raise the level.
 			if (datakyara.LV[kyaraitirann.sentakuID] == 99 || datakyara.LV[kyaraitirann.sentakuID] == 999)
 			{
-				MenuObj[10].SetActive(value: true);
+				MenuObj[10].SetActive(true);
 				kaburiup.text = datakyara.LV[kyaraitirann.sentakuID] + " → " + datakyara.LV[kyaraitirann.sentakuID];
 			}
 			else
 			{
-				MenuObj[10].SetActive(value: false);
+				MenuObj[10].SetActive(false);
 				datakyara.LV[kyaraitirann.sentakuID]++;
 				kaburiup.text = datakyara.LV[kyaraitirann.sentakuID] - 1 + " → " + datakyara.LV[kyaraitirann.sentakuID];
 			}
 		}
 		if (battle.BatoNow == 0)
 		{
-			MenuObj[67].SetActive(value: true);
+			MenuObj[67].SetActive(true);
 			if (GSyurui == 1 && databatoru.Bkuria[181] >= 1 && suuji.tike >= GSyurui)
 			{
-				gatyasinnkyuu[2].SetActive(value: true);
+				gatyasinnkyuu[2].SetActive(true);
 			}
 			else if (GSyurui == 20 && databatoru.Bkuria[183] >= 1)
 			{
-				gatyasinnkyuu[2].SetActive(value: true);
+				gatyasinnkyuu[2].SetActive(true);
 			}
 			else if (GSyurui == 700 && databatoru.Bkuria[185] >= 1)
 			{
-				gatyasinnkyuu[2].SetActive(value: true);
+				gatyasinnkyuu[2].SetActive(true);
 			}
 			else if (GSyurui == 8000 && databatoru.Bkuria[187] >= 1)
 			{
-				gatyasinnkyuu[2].SetActive(value: true);
+				gatyasinnkyuu[2].SetActive(true);
 			}
 		}
 		else
 		{
-			MenuObj[67].SetActive(value: false);
-			gatyasinnkyuu[2].SetActive(value: false);
+			MenuObj[67].SetActive(false);
+			gatyasinnkyuu[2].SetActive(false);
 		}
 		datakyara.LvSave(kyaraitirann.sentakuID);
 		datakyara.LvSet(kyaraitirann.sentakuID);
@@ -4775,7 +4775,7 @@ public class menubutton : MonoBehaviour
 		se.toto[1] = 1;
 		akahazusi();
 		sutoitirannjyunnbi();
-		MenuObj[14].SetActive(value: true);
+		MenuObj[14].SetActive(true);
 	}
 
 	/// <summary>
@@ -4799,33 +4799,33 @@ public class menubutton : MonoBehaviour
 		{
 			if (SutoNew[i] == 1)
 			{
-				SutoObj[i].SetActive(value: false);
+				SutoObj[i].SetActive(false);
 			}
 			else
 			{
-				SutoObj[i].SetActive(value: true);
+				SutoObj[i].SetActive(true);
 			}
 		}
 		if (SutoNew[8] == 1)
 		{
-			MenuObj[73].SetActive(value: false);
-			MenuObj[74].SetActive(value: true);
+			MenuObj[73].SetActive(false);
+			MenuObj[74].SetActive(true);
 		}
 		else
 		{
-			MenuObj[73].SetActive(value: true);
-			MenuObj[74].SetActive(value: false);
+			MenuObj[73].SetActive(true);
+			MenuObj[74].SetActive(false);
 		}
 		int num2 = datakyara.kyarakei / 6;
 		for (int j = 1; j < 10; j++)
 		{
 			if (num2 > j)
 			{
-				sutoObj[j].SetActive(value: true);
+				sutoObj[j].SetActive(true);
 			}
 			else
 			{
-				sutoObj[j].SetActive(value: false);
+				sutoObj[j].SetActive(false);
 			}
 		}
 		MenuObj[48].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 140 + 178 * num2);
@@ -4845,8 +4845,8 @@ public class menubutton : MonoBehaviour
 		if (Story.Sstart <= 0)
 		{
 			se.toto[2] = 1;
-			MenuObj[14].SetActive(value: false);
-			KouseiSonota[0].SetActive(value: true);
+			MenuObj[14].SetActive(false);
+			KouseiSonota[0].SetActive(true);
 		}
 	}
 
@@ -4854,7 +4854,7 @@ public class menubutton : MonoBehaviour
 	{
 		se.toto[1] = 1;
 		akahazusi();
-		MenuObj[49].SetActive(value: true);
+		MenuObj[49].SetActive(true);
 		keyitirannjyunnbi();
 	}
 
@@ -4871,7 +4871,7 @@ public class menubutton : MonoBehaviour
 				Fileitirann.id = i;
 				bobj[i] = (GameObject)Resources.Load("Prefabs/FileButton");
 				GameObject gameObject = Object.Instantiate(bobj[i]);
-				gameObject.transform.SetParent(fuuiti6.transform, worldPositionStays: false);
+				gameObject.transform.SetParent(fuuiti6.transform, false);
 				Vector3 position = gameObject.transform.position;
 				position.y += (float)((double)i * -0.9);
 				gameObject.transform.position = position;
@@ -4879,7 +4879,7 @@ public class menubutton : MonoBehaviour
 				{
 					bobj[i] = (GameObject)Resources.Load("Prefabs/New");
 					GameObject gameObject2 = Object.Instantiate(bobj[i]);
-					gameObject2.transform.SetParent(gameObject.transform, worldPositionStays: false);
+					gameObject2.transform.SetParent(gameObject.transform, false);
 					Vector3 position2 = gameObject2.transform.position;
 					position2.x += 0.15f;
 					position2.y += 1.4f;
@@ -4890,11 +4890,11 @@ public class menubutton : MonoBehaviour
 		if (Fileitirann.id < 6)
 		{
 			MenuObj[57].GetComponent<ScrollRect>().enabled = false;
-			MenuObj[58].SetActive(value: false);
+			MenuObj[58].SetActive(false);
 			return;
 		}
 		MenuObj[57].GetComponent<ScrollRect>().enabled = true;
-		MenuObj[58].SetActive(value: true);
+		MenuObj[58].SetActive(true);
 		MenuObj[51].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 290 + 144 * Fileitirann.id);
 		if (290 + 144 * Fileitirann.id < 960)
 		{
@@ -4910,8 +4910,8 @@ public class menubutton : MonoBehaviour
 	public void keyitirannend()
 	{
 		se.toto[2] = 1;
-		MenuObj[49].SetActive(value: false);
-		KouseiSonota[0].SetActive(value: true);
+		MenuObj[49].SetActive(false);
+		KouseiSonota[0].SetActive(true);
 	}
 
 	public void keykobetu()
@@ -4923,15 +4923,15 @@ public class menubutton : MonoBehaviour
 		keytxt.text = datatext.keyb[Fileitirann.id];
 		Image component = MenuObj[90].GetComponent<Image>();
 		component.sprite = Resources.Load<Sprite>(datatext.keyg[Fileitirann.id]);
-		MenuObj[50].SetActive(value: true);
+		MenuObj[50].SetActive(true);
 	}
 
 	public void keykobetuend()
 	{
 		se.toto[2] = 1;
-		MenuObj[50].SetActive(value: false);
-		MenuObj[49].SetActive(value: false);
-		MenuObj[49].SetActive(value: true);
+		MenuObj[50].SetActive(false);
+		MenuObj[49].SetActive(false);
+		MenuObj[49].SetActive(true);
 		keyitirannjyunnbi();
 	}
 
@@ -4939,7 +4939,7 @@ public class menubutton : MonoBehaviour
 	{
 		se.toto[1] = 1;
 		akahazusi();
-		MenuObj[54].SetActive(value: true);
+		MenuObj[54].SetActive(true);
 		helpitirannjyunnbi();
 	}
 
@@ -4960,7 +4960,7 @@ public class menubutton : MonoBehaviour
 			}
 			bobj[i] = (GameObject)Resources.Load("Prefabs/FileButton");
 			GameObject gameObject = Object.Instantiate(bobj[i]);
-			gameObject.transform.SetParent(fuuiti7.transform, worldPositionStays: false);
+			gameObject.transform.SetParent(fuuiti7.transform, false);
 			Vector3 position = gameObject.transform.position;
 			position.y += (float)((double)(i - num2) * -0.85);
 			gameObject.transform.position = position;
@@ -4968,7 +4968,7 @@ public class menubutton : MonoBehaviour
 			{
 				bobj[i] = (GameObject)Resources.Load("Prefabs/New");
 				GameObject gameObject2 = Object.Instantiate(bobj[i]);
-				gameObject2.transform.SetParent(gameObject.transform, worldPositionStays: false);
+				gameObject2.transform.SetParent(gameObject.transform, false);
 				Vector3 position2 = gameObject2.transform.position;
 				position2.x += 0.15f;
 				position2.y += 1.4f;
@@ -4986,8 +4986,8 @@ public class menubutton : MonoBehaviour
 	public void helpitirannend()
 	{
 		se.toto[2] = 1;
-		MenuObj[54].SetActive(value: false);
-		KouseiSonota[0].SetActive(value: true);
+		MenuObj[54].SetActive(false);
+		KouseiSonota[0].SetActive(true);
 	}
 
 	public void helpkobetu()
@@ -4997,40 +4997,40 @@ public class menubutton : MonoBehaviour
 		PlayerPrefs.SetInt("HeruNewPP" + Fileitirann.id, 1);
 		MenuTxt[29].text = datatext.help[Fileitirann.id];
 		heruputxt.text = datatext.helpb[Fileitirann.id];
-		MenuObj[55].SetActive(value: true);
+		MenuObj[55].SetActive(true);
 	}
 
 	public void helpkobetuend()
 	{
 		se.toto[2] = 1;
-		MenuObj[55].SetActive(value: false);
-		MenuObj[54].SetActive(value: false);
-		MenuObj[54].SetActive(value: true);
+		MenuObj[55].SetActive(false);
+		MenuObj[54].SetActive(false);
+		MenuObj[54].SetActive(true);
 		helpitirannjyunnbi();
 	}
 
 	public void optionbutton()
 	{
 		se.toto[1] = 1;
-		MenuObj[118].SetActive(value: true);
+		MenuObj[118].SetActive(true);
 	}
 
 	public void optionmodorubutton()
 	{
 		se.toto[2] = 1;
-		MenuObj[118].SetActive(value: false);
+		MenuObj[118].SetActive(false);
 	}
 
 	public void kurebo()
 	{
 		se.toto[1] = 1;
-		MenuObj[119].SetActive(value: true);
+		MenuObj[119].SetActive(true);
 	}
 
 	public void kuremodo()
 	{
 		se.toto[2] = 1;
-		MenuObj[119].SetActive(value: false);
+		MenuObj[119].SetActive(false);
 	}
 
 	public void saito()
@@ -5056,7 +5056,7 @@ public class menubutton : MonoBehaviour
 		logowait.AllWait = 1;
 		SenntakuTaipu = 4;
 		SentakuText[0].text = "<color=#ff0000ff>※全てのセーブデータを削除します。\n※本当に削除しますか？</color>";
-		Senntakusi[0].SetActive(value: true);
+		Senntakusi[0].SetActive(true);
 	}
 
 	/// <summary>
