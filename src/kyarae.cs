@@ -29,35 +29,35 @@ public class kyarae : MonoBehaviour
             else if (ugoku == 5)
             {
                 ugoku = 0;
-                base.gameObject.transform.localScale = new Vector3(1, 1, 1);
-                base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x + 0.3f, base.gameObject.transform.localScale.y + 0.3f, base.gameObject.transform.localScale.z + 0.3f);
+                transform.localScale = new Vector3(1, 1, 1);
+                transform.localScale = new Vector3(transform.localScale.x + 0.3f, transform.localScale.y + 0.3f, transform.localScale.z + 0.3f);
 
             }
-            else if (base.gameObject.transform.localScale.y < 1.3 && ugoku == 4)
+            else if (transform.localScale.y < 1.3 && ugoku == 4)
             {
                 ugoku = 5;
             }
             else if (ugoku == 4)
             {
-                base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x, base.gameObject.transform.localScale.y - Time.deltaTime * 1, base.gameObject.transform.localScale.z);
+                transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y - Time.deltaTime * 1, transform.localScale.z);
             }
-            else if (base.gameObject.transform.localScale.y > 1.35 && ugoku == 3)
+            else if (transform.localScale.y > 1.35 && ugoku == 3)
             {
                 ugoku = 4;
             }
-            else if (base.gameObject.transform.localScale.y < 1.25 || ugoku == 3)
+            else if (transform.localScale.y < 1.25 || ugoku == 3)
             {
                 ugoku = 3;
-                base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x, base.gameObject.transform.localScale.y + Time.deltaTime * 1, base.gameObject.transform.localScale.z);
+                transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y + Time.deltaTime * 1, transform.localScale.z);
             }
-            else if (base.gameObject.transform.localScale.y > 1.45 || ugoku == 2)
+            else if (transform.localScale.y > 1.45 || ugoku == 2)
             {
                 ugoku = 2;
-                base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x, base.gameObject.transform.localScale.y - Time.deltaTime * 3, base.gameObject.transform.localScale.z);
+                transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y - Time.deltaTime * 3, transform.localScale.z);
             }
             else if (ugoku == 1)
             {
-                base.gameObject.transform.localScale = new Vector3(base.gameObject.transform.localScale.x, base.gameObject.transform.localScale.y + Time.deltaTime * 3, base.gameObject.transform.localScale.z);
+                transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y + Time.deltaTime * 3, transform.localScale.z);
             }
         }
     }

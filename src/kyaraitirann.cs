@@ -148,20 +148,20 @@ public class kyaraitirann : MonoBehaviour
             {
                 if (souto.jyunn[id] % 2 == 1)
                 {
-                    base.transform.localPosition = new Vector3((-212), souto.jyunn[id] * 96 - 2380, 0);
+                    transform.localPosition = new Vector3(-212, souto.jyunn[id] * 96 - 2380, 0);
                 }
                 else
                 {
-                    base.transform.localPosition = new Vector3((208), (souto.jyunn[id] - 1) * 96 - 2380, 0);
+                    transform.localPosition = new Vector3(208, (souto.jyunn[id] - 1) * 96 - 2380, 0);
                 }
             }
             else if (souto.jyunn[id] % 2 == 1)
             {
-                base.transform.localPosition = new Vector3((208), souto.jyunn[id] * 96 - 2380, 0);
+                transform.localPosition = new Vector3(208, souto.jyunn[id] * 96 - 2380, 0);
             }
             else
             {
-                base.transform.localPosition = new Vector3((-212), (souto.jyunn[id] - 1) * 96 - 2380, 0);
+                transform.localPosition = new Vector3(-212, (souto.jyunn[id] - 1) * 96 - 2380, 0);
             }
             idm2++;
         }
