@@ -255,17 +255,17 @@ public class menubutton : MonoBehaviour
 		{
 			datakyara.HkennkuriasuuLoad(n);
 		}
-		for (int num = 1; num <= 39; num++)
+		for (int i = 1; i <= 39; i++)
 		{
-			datakyara.HkennkuriasuuSave(num);
+			datakyara.HkennkuriasuuSave(i);
 		}
-		for (int num2 = 1; num2 <= 199; num2++)
+		for (int i = 1; i <= 199; i++)
 		{
-			datakyara.BatorukuriasuuLoad(num2);
+			datakyara.BatorukuriasuuLoad(i);
 		}
-		for (int num3 = 1; num3 <= 199; num3++)
+		for (int i = 1; i <= 199; i++)
 		{
-			datakyara.BatorukuriasuuSave(num3);
+			datakyara.BatorukuriasuuSave(i);
 		}
 		// Battle 186 cleared unlocks the 12 extra staff, raising the cap from 36 to 48.
 		if (1 <= databatoru.Bkuria[186])
@@ -278,51 +278,51 @@ public class menubutton : MonoBehaviour
 		}
 		if (SaidaiKyara == 48)
 		{
-			for (int num4 = 0; num4 < 12; num4++)
+			for (int i = 0; i < 12; i++)
 			{
-				tuikakyara[num4].SetActive(true);
+				tuikakyara[i].SetActive(true);
 			}
 		}
-		for (int num5 = 1; num5 <= 3; num5++)
+		for (int i = 1; i <= 3; i++)
 		{
-			hakenn[num5] = PlayerPrefs.GetInt("hakenn" + num5, hakenn[num5]);
+			hakenn[i] = PlayerPrefs.GetInt("hakenn" + i, hakenn[i]);
 		}
-		for (int num6 = 1; num6 <= 9; num6++)
+		for (int i = 1; i <= 9; i++)
 		{
-			bato[num6] = PlayerPrefs.GetInt("bato" + num6, bato[num6]);
+			bato[i] = PlayerPrefs.GetInt("bato" + i, bato[i]);
 		}
 		batotagu = PlayerPrefs.GetInt("batotaguPP", 1);
-		for (int num7 = 1; num7 <= 3; num7++)
+		for (int i = 1; i <= 3; i++)
 		{
-			kunnrenn[num7] = PlayerPrefs.GetInt("kunnrenn" + num7, kunnrenn[num7]);
+			kunnrenn[i] = PlayerPrefs.GetInt("kunnrenn" + i, kunnrenn[i]);
 		}
 		// Staff in a training slot are forced to state 2; slot 0 marks JYO[0], which stands for an
 		// empty slot.
-		for (int num8 = 1; num8 <= 3; num8++)
+		for (int i = 1; i <= 3; i++)
 		{
-			datakyara.JYO[kunnrenn[num8]] = 2;
+			datakyara.JYO[kunnrenn[i]] = 2;
 		}
 		kannbann = PlayerPrefs.GetInt("kannbannPP");
 		suuji.jyousyousettei();
-		for (int num9 = 1; num9 <= 3; num9++)
+		for (int i = 1; i <= 3; i++)
 		{
-			Upgure[num9] = PlayerPrefs.GetInt("UpgurePP" + num9);
+			Upgure[i] = PlayerPrefs.GetInt("UpgurePP" + i);
 		}
-		for (int num10 = 1; num10 <= 3; num10++)
+		for (int i = 1; i <= 3; i++)
 		{
-			kUpgure[num10] = PlayerPrefs.GetInt("kUpgurePP" + num10);
+			kUpgure[i] = PlayerPrefs.GetInt("kUpgurePP" + i);
 		}
-		for (int num11 = 0; num11 < 12; num11++)
+		for (int i = 0; i < 12; i++)
 		{
-			SutoNew[num11] = PlayerPrefs.GetInt("SutoNewPP" + num11);
+			SutoNew[i] = PlayerPrefs.GetInt("SutoNewPP" + i);
 		}
-		for (int num12 = 0; num12 < 30; num12++)
+		for (int i = 0; i < 30; i++)
 		{
-			KeyNew[num12] = PlayerPrefs.GetInt("KeyNewPP" + num12);
+			KeyNew[i] = PlayerPrefs.GetInt("KeyNewPP" + i);
 		}
-		for (int num13 = 0; num13 < 50; num13++)
+		for (int i = 0; i < 50; i++)
 		{
-			HeruNew[num13] = PlayerPrefs.GetInt("HeruNewPP" + num13);
+			HeruNew[i] = PlayerPrefs.GetInt("HeruNewPP" + i);
 		}
 		otokesi = 1;
 		// Below 999 the tutorial is still running, so the home screen is not built and menuiti
@@ -578,15 +578,15 @@ public class menubutton : MonoBehaviour
 		{
 			// Any earlier copy of the picked staff in the current team is removed first, so one
 			// member can never fill two slots of the same team.
-			int num = (batotagu - 1) * 3;
-			for (int i = 1 + num; i <= 3 + num; i++)
+			int offset = (batotagu - 1) * 3;
+			for (int i = 1 + offset; i <= 3 + offset; i++)
 			{
 				if (bato[i] == kyaraitirann.sentakuID)
 				{
 					bato[i] = 0;
 				}
 			}
-			bato[batoNo + num] = kyaraitirann.sentakuID;
+			bato[batoNo + offset] = kyaraitirann.sentakuID;
 			buttonitirannModoru();
 			kyaraitirann.yomiID = 0;
 		}
@@ -1256,9 +1256,8 @@ public class menubutton : MonoBehaviour
 			{
 				MenuObj[1].SetActive(true);
 				// The key file index is rank / 10 rounded down, less 1; e.g. rank 37 shows key[2].
-				decimal num = suuji.rannku / 10;
-				num = decimal.Floor(num);
-				MenuTxt[3].text = "キーファイルが追加されました！\n『 " + datatext.key[(int)num - 1] + " 』";
+				int keyNo = suuji.rannku / 10;
+				MenuTxt[3].text = "キーファイルが追加されました！\n『 " + datatext.key[keyNo - 1] + " 』";
 			}
 			// ZennMesseGo2 blocks closing for 0.5 s so the tap that triggered the notice can't
 			// close it.
@@ -1420,7 +1419,7 @@ public class menubutton : MonoBehaviour
 	{
 		push = false;
 		presskeyFrames = 0;
-		int num = (batotagu - 1) * 3;
+		int offset = (batotagu - 1) * 3;
 		if (menuiti == 0 && 0 < kannbann)
 		{
 			nagaosi = 1;
@@ -1435,18 +1434,18 @@ public class menubutton : MonoBehaviour
 			kyaraitirann.sentakuID = hakenn[hakennNo];
 			kyaraitirann.yomiID = 2;
 		}
-		else if (menuiti == 2 && 0 < bato[hakennNo + num] && SentakuKaisya < 999)
+		else if (menuiti == 2 && 0 < bato[hakennNo + offset] && SentakuKaisya < 999)
 		{
 			nagaosi = 1;
 			kyarasyousai.SentoumaeMikata = 1;
-			kyaraitirann.sentakuID = bato[hakennNo + num];
+			kyaraitirann.sentakuID = bato[hakennNo + offset];
 			kyaraitirann.yomiID = 2;
 		}
-		else if (menuiti == 2 && 0 < bato[hakennNo + num])
+		else if (menuiti == 2 && 0 < bato[hakennNo + offset])
 		{
 			nagaosi = 1;
 			akahazusi();
-			kyaraitirann.sentakuID = bato[hakennNo + num];
+			kyaraitirann.sentakuID = bato[hakennNo + offset];
 			kyaraitirann.yomiID = 2;
 		}
 		else if (menuiti == 3 && 0 < kunnrenn[hakennNo])
@@ -1510,42 +1509,42 @@ public class menubutton : MonoBehaviour
 		sikinn = 30;
 		tike = 1;
 		ena = 10;
-		int num = 0;
+		int tier = 0;
 		for (int i = 141; i < 160; i++)
 		{
 			if (1 <= databatoru.Bkuria[i])
 			{
-				num = i - 140;
+				tier = i - 140;
 			}
 		}
-		MenuTxt[23].text = "ログインボーナスＬｖ" + (num + 1);
-		if (num == 1 || num == 2)
+		MenuTxt[23].text = "ログインボーナスＬｖ" + (tier + 1);
+		if (tier == 1 || tier == 2)
 		{
-			meisei += num * num * 100;
-			sikinn += num * num * 600;
-			tike += num * num * 40;
-			ena += num * num * 100;
+			meisei += tier * tier * 100;
+			sikinn += tier * tier * 600;
+			tike += tier * tier * 40;
+			ena += tier * tier * 100;
 		}
 		else
 		{
-			meisei += num * num * 200;
-			sikinn += num * num * 1200;
-			tike += num * num * 75;
-			ena += num * num * 200;
+			meisei += tier * tier * 200;
+			sikinn += tier * tier * 1200;
+			tike += tier * tier * 75;
+			ena += tier * tier * 200;
 		}
-		num++;
-		meisei += num * num * 10 * (login - 1);
-		sikinn += num * num * 20 * (login - 1);
-		tike += num * num * (login - 1);
-		ena += num * num * 5 * (login - 1);
-		// num already includes +1 here, so num >= 4 means bonus level 3 or more. The else branch
+		tier++;
+		meisei += tier * tier * 10 * (login - 1);
+		sikinn += tier * tier * 20 * (login - 1);
+		tike += tier * tier * (login - 1);
+		ena += tier * tier * 5 * (login - 1);
+		// tier already includes +1 here, so tier >= 4 means bonus level 3 or more. The else branch
 		// applies to every lower level.
-		if (num >= 4)
+		if (tier >= 4)
 		{
 			sikinn = (int)((float)sikinn * 2f);
 			tike = (int)((float)tike * 1.5f);
 		}
-		else if (num >= 1)
+		else if (tier >= 1)
 		{
 			sikinn = (int)((float)sikinn * 1.5f);
 		}
@@ -2374,8 +2373,8 @@ public class menubutton : MonoBehaviour
 		{
 			for (int j = 1; j <= 6; j++)
 			{
-				int num = j + (i - 1) * 6;
-				MenuTxt[18].text = "No." + num;
+				int staffId = j + (i - 1) * 6;
+				MenuTxt[18].text = "No." + staffId;
 				bobj[j] = (GameObject)Resources.Load("Prefabs/Zukakyara");
 				GameObject gameObject = Object.Instantiate(bobj[j]);
 				gameObject.transform.SetParent(fuuiti5.transform, false);
@@ -2386,9 +2385,9 @@ public class menubutton : MonoBehaviour
 				position.y += (float)((double)i * -1.5 + 5.5);
 				gameObject.transform.position = position;
 				component = gameObject.GetComponent<Image>();
-				keisann.reakeisann(num);
+				keisann.reakeisann(staffId);
 				component.sprite = Resources.Load<Sprite>("IconK/" + keisann.rea);
-				if (datakyara.LV[num] == 0)
+				if (datakyara.LV[staffId] == 0)
 				{
 					component.color = new Color(0.2f, 0.2f, 0.2f);
 				}
@@ -2420,8 +2419,8 @@ public class menubutton : MonoBehaviour
 		}
 		else if (menuiti == 2)
 		{
-			int num = (batotagu - 1) * 3;
-			bato[batoNo + num] = 0;
+			int offset = (batotagu - 1) * 3;
+			bato[batoNo + offset] = 0;
 		}
 		else if (menuiti == 3)
 		{
@@ -2946,8 +2945,7 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	public void hakenntopjyouhou(int j, int k, int i)
 	{
-		double num = 0.0;
-		num = hakennitirann.seikouk(i, j, num);
+		double rate = hakennitirann.seikouk(i, j, 0.0);
 		string text = string.Empty;
 		if (j == 39)
 		{
@@ -2990,7 +2988,7 @@ public class menubutton : MonoBehaviour
 		}
 		// Course names are split after six characters for the two-line label; names must be at
 		// least six long.
-		hakennsute[k].text = "●" + datahakenn.Hname[j].Substring(0, 6) + "\n\u3000" + datahakenn.Hname[j].Substring(6) + "\n時間\u3000\u3000" + text + "\n成功率\u3000" + num + "%\n消耗率\u3000" + datahakenn.Hsyoumou[j] + "%";
+		hakennsute[k].text = "●" + datahakenn.Hname[j].Substring(0, 6) + "\n\u3000" + datahakenn.Hname[j].Substring(6) + "\n時間\u3000\u3000" + text + "\n成功率\u3000" + rate + "%\n消耗率\u3000" + datahakenn.Hsyoumou[j] + "%";
 		if (j == 39)
 		{
 			hakennumu[8 + k].SetActive(false);
@@ -3184,19 +3182,19 @@ public class menubutton : MonoBehaviour
 	{
 		KouseiH[0].SetActive(false);
 		KouseiH[1].SetActive(true);
-		int num = 1;
+		int count = 1;
 		for (int i = 1 + SentakuKaisya * 10; i <= 9 + SentakuKaisya * 10; i++)
 		{
 			if (datahakenn.Hkuria[i] > 0)
 			{
-				num++;
+				count++;
 			}
 		}
-		if (num > 10)
+		if (count > 10)
 		{
-			num = 10;
+			count = 10;
 		}
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < count; j++)
 		{
 			hakennitirann.idH = j + SentakuKaisya * 10;
 			bobj[j] = (GameObject)Resources.Load("Prefabs/ButtonHakennAss");
@@ -3206,7 +3204,7 @@ public class menubutton : MonoBehaviour
 			position.y += (float)((double)j * 1.7);
 			gameObject.transform.position = position;
 		}
-		KouseiH[3].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * num + 140);
+		KouseiH[3].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * count + 140);
 	}
 
 	public void syugyou1()
@@ -3326,45 +3324,45 @@ public class menubutton : MonoBehaviour
 		MenuTxt[1].text = "最大ダメージ：" + battle.MaxDame;
 		batoruOk = 0;
 		battle.EnaNow = 0;
-		int num = 0;
-		int num2 = (batotagu - 1) * 3;
+		int power = 0;
+		int offset = (batotagu - 1) * 3;
 		Image component = default(Image);
-		for (int i = 1 + num2; i <= 3 + num2; i++)
+		for (int i = 1 + offset; i <= 3 + offset; i++)
 		{
 			if (datakyara.JYO[bato[i]] == 1)
 			{
-				batohake[i - num2].SetActive(true);
+				batohake[i - offset].SetActive(true);
 				batoruOk = 1;
 			}
 			else
 			{
-				batohake[i - num2].SetActive(false);
+				batohake[i - offset].SetActive(false);
 			}
 			if (datakyara.JYO[bato[i]] == 2 && bato[i] > 0)
 			{
-				batokunn[i - num2].SetActive(true);
+				batokunn[i - offset].SetActive(true);
 			}
 			else
 			{
-				batokunn[i - num2].SetActive(false);
+				batokunn[i - offset].SetActive(false);
 			}
 			PlayerPrefs.SetInt("bato" + i, bato[i]);
-			component = batoIcon[i - num2].GetComponent<Image>();
+			component = batoIcon[i - offset].GetComponent<Image>();
 			keisann.reakeisann(bato[i]);
 			component.sprite = Resources.Load<Sprite>("IconK/" + keisann.rea);
-			batosute[i - num2].text = string.Empty;
+			batosute[i - offset].text = string.Empty;
 			keisann.reakeisannM(bato[i]);
-			component = MenuObj[94 + (i - num2)].GetComponent<Image>();
+			component = MenuObj[94 + (i - offset)].GetComponent<Image>();
 			component.sprite = Resources.Load<Sprite>("rea/" + keisann.reamaaku);
 			if (datakyara.LV[bato[i]] > 0)
 			{
-				batosute[i - num2].text = "ＬＶ:" + datakyara.LV[bato[i]] + "\n戦闘:" + datakyara.SE[bato[i]] + "\n器用:" + datakyara.KI[bato[i]] + "\n消費:" + datakyara.SY[bato[i]];
+				batosute[i - offset].text = "ＬＶ:" + datakyara.LV[bato[i]] + "\n戦闘:" + datakyara.SE[bato[i]] + "\n器用:" + datakyara.KI[bato[i]] + "\n消費:" + datakyara.SY[bato[i]];
 				battle.EnaNow += datakyara.SY[bato[i]];
-				num += datakyara.SE[bato[i]];
+				power += datakyara.SE[bato[i]];
 			}
 		}
 		batosute[4].text = "◆総消費:" + battle.EnaNow;
-		batosute[5].text = "◆総戦力:" + num;
+		batosute[5].text = "◆総戦力:" + power;
 		itirantyuu = 0;
 		batoNosousa[0].SetActive(false);
 		if (suuji.enaji < battle.EnaNow)
@@ -3395,22 +3393,22 @@ public class menubutton : MonoBehaviour
 			batoNosousa[4].SetActive(false);
 		}
 		batoNosousa[5].SetActive(false);
-		int num3 = 0;
+		int band = 0;
 		// Rarity-limit stages 101 to 139 come in threes; band j allows only staff (j*6-5) to j*6.
 		// E.g. stage 104 is band 2, staff 7-12.
-		int num4 = batoitirann.idH + 1;
-		if (num4 > 100 && num4 < 140)
+		int stage = batoitirann.idH + 1;
+		if (stage > 100 && stage < 140)
 		{
 			for (int j = 0; j <= 12; j++)
 			{
-				if (num4 >= 101 + j * 3 && num4 <= 101 + (j * 3 + 2))
+				if (stage >= 101 + j * 3 && stage <= 101 + (j * 3 + 2))
 				{
-					num3 = j + 1;
+					band = j + 1;
 				}
 			}
-			for (int k = 1 + num2; k <= 3 + num2; k++)
+			for (int k = 1 + offset; k <= 3 + offset; k++)
 			{
-				if (num3 * 6 - 5 <= bato[k] && num3 * 6 >= bato[k])
+				if (band * 6 - 5 <= bato[k] && band * 6 >= bato[k])
 				{
 					continue;
 				}
@@ -3422,7 +3420,7 @@ public class menubutton : MonoBehaviour
 				}
 			}
 		}
-		if (bato[1 + num2] == 0 && bato[2 + num2] == 0 && bato[3 + num2] == 0)
+		if (bato[1 + offset] == 0 && bato[2 + offset] == 0 && bato[3 + offset] == 0)
 		{
 			batoNosousa[0].SetActive(true);
 			batoNosousa[3].SetActive(true);
@@ -3437,7 +3435,7 @@ public class menubutton : MonoBehaviour
 			batoNosousa[0].SetActive(false);
 		}
 		// The swap buttons show only when a pair has someone to swap.
-		if (bato[num2 + 1] > 0 || bato[num2 + 2] > 0)
+		if (bato[offset + 1] > 0 || bato[offset + 2] > 0)
 		{
 			MenuObj[8].SetActive(true);
 		}
@@ -3445,7 +3443,7 @@ public class menubutton : MonoBehaviour
 		{
 			MenuObj[8].SetActive(false);
 		}
-		if (bato[num2 + 3] > 0 || bato[num2 + 2] > 0)
+		if (bato[offset + 3] > 0 || bato[offset + 2] > 0)
 		{
 			MenuObj[9].SetActive(true);
 		}
@@ -3481,19 +3479,19 @@ public class menubutton : MonoBehaviour
 
 	public void koukann1()
 	{
-		int num = (batotagu - 1) * 3;
-		int num2 = bato[num + 1];
-		bato[num + 1] = bato[num + 2];
-		bato[num + 2] = num2;
+		int offset = (batotagu - 1) * 3;
+		int temp = bato[offset + 1];
+		bato[offset + 1] = bato[offset + 2];
+		bato[offset + 2] = temp;
 		koukannkyoutuu();
 	}
 
 	public void koukann2()
 	{
-		int num = (batotagu - 1) * 3;
-		int num2 = bato[num + 3];
-		bato[num + 3] = bato[num + 2];
-		bato[num + 2] = num2;
+		int offset = (batotagu - 1) * 3;
+		int temp = bato[offset + 3];
+		bato[offset + 3] = bato[offset + 2];
+		bato[offset + 2] = temp;
 		koukannkyoutuu();
 	}
 
@@ -3710,8 +3708,8 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	public void batobuttonSakusei()
 	{
-		int num = 0;
-		int num2 = 0;
+		int start = 0;
+		int highest = 0;
 		if (SentakuKaisya == 190)
 		{
 			MenuObj[30].SetActive(true);
@@ -3722,17 +3720,17 @@ public class menubutton : MonoBehaviour
 			{
 				// Trial tracks start at 140, 160 and 180; each shows the highest stage cleared and
 				// is hidden once its last stage has no next.
-				num = 140 + i * 20;
-				num2 = num;
-				for (int j = num; j < num + 19; j++)
+				start = 140 + i * 20;
+				highest = start;
+				for (int j = start; j < start + 19; j++)
 				{
 					if (1 <= databatoru.Bkuria[j])
 					{
-						num2 = j;
+						highest = j;
 					}
 				}
-				num = num2;
-				int idH = num;
+				start = highest;
+				int idH = start;
 				if (databatoru.Next[idH] == 1)
 				{
 					continue;
@@ -3756,52 +3754,52 @@ public class menubutton : MonoBehaviour
 		}
 		else if (SentakuKaisya == 100)
 		{
-			int num3 = 0;
+			int tracks = 0;
 			for (int k = 161; k < 173; k++)
 			{
 				if (1 <= databatoru.Bkuria[k])
 				{
-					num3++;
+					tracks++;
 				}
 			}
 			MenuObj[30].SetActive(true);
 			Image component2 = MenuObj[30].GetComponent<Image>();
 			component2.sprite = Resources.Load<Sprite>("Bg/560-backgrounds-free");
 			SentakuKaisya = 0;
-			int num4 = 0;
-			for (int l = 0; l < num3; l++)
+			int skipped = 0;
+			for (int l = 0; l < tracks; l++)
 			{
-				num = 100 + l * 3;
-				num2 = num;
-				for (int m = num; m < num + 2; m++)
+				start = 100 + l * 3;
+				highest = start;
+				for (int m = start; m < start + 2; m++)
 				{
 					if (1 <= databatoru.Bkuria[m])
 					{
-						num2 = m;
+						highest = m;
 					}
 				}
-				num = num2;
-				int num5 = num;
-				for (int n = num; n <= num + 2; n++)
+				start = highest;
+				int stage = start;
+				for (int n = start; n <= start + 2; n++)
 				{
 					if (databatoru.Bkuria[n] > 0)
 					{
-						num5 = n;
+						stage = n;
 					}
 				}
 				// A rarity track whose third stage is cleared is skipped, and the next buttons
 				// move up.
-				if (num5 >= num + 2)
+				if (stage >= start + 2)
 				{
-					num4++;
+					skipped++;
 					continue;
 				}
-				batoitirann.idH = num5;
+				batoitirann.idH = stage;
 				bobj[l] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
 				GameObject gameObject2 = Object.Instantiate(bobj[l]);
 				gameObject2.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position2 = gameObject2.transform.position;
-				position2.y += (float)((double)(l - num4) * 1.7);
+				position2.y += (float)((double)(l - skipped) * 1.7);
 				gameObject2.transform.position = position2;
 			}
 			SentakuKaisya = 100;
@@ -3810,31 +3808,31 @@ public class menubutton : MonoBehaviour
 			KouseiBato[6].SetActive(false);
 			KouseiBato[9].SetActive(false);
 			KouseiBato[0].GetComponent<ScrollRect>().enabled = true;
-			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * (num3 - num4) + 140);
+			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * (tracks - skipped) + 140);
 		}
 		else
 		{
 			// Normal areas: cleared count plus one, at most 10.
-			int num6 = 1;
-			for (int num7 = 1 + SentakuKaisya * 10; num7 <= 9 + SentakuKaisya * 10; num7++)
+			int count = 1;
+			for (int i = 1 + SentakuKaisya * 10; i <= 9 + SentakuKaisya * 10; i++)
 			{
-				if (databatoru.Bkuria[num7] > 0)
+				if (databatoru.Bkuria[i] > 0)
 				{
-					num6++;
+					count++;
 				}
 			}
-			if (num6 > 10)
+			if (count > 10)
 			{
-				num6 = 10;
+				count = 10;
 			}
-			for (int num8 = 0; num8 < num6; num8++)
+			for (int i = 0; i < count; i++)
 			{
-				batoitirann.idH = num8 + SentakuKaisya * 10;
-				bobj[num8] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
-				GameObject gameObject3 = Object.Instantiate(bobj[num8]);
+				batoitirann.idH = i + SentakuKaisya * 10;
+				bobj[i] = (GameObject)Resources.Load("Prefabs/ButtonBatoAss");
+				GameObject gameObject3 = Object.Instantiate(bobj[i]);
 				gameObject3.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position3 = gameObject3.transform.position;
-				position3.y += (float)((double)num8 * 1.7);
+				position3.y += (float)((double)i * 1.7);
 				gameObject3.transform.position = position3;
 			}
 			KouseiB1.SetActive(false);
@@ -3842,7 +3840,7 @@ public class menubutton : MonoBehaviour
 			KouseiBato[6].SetActive(false);
 			KouseiBato[9].SetActive(true);
 			KouseiBato[0].GetComponent<ScrollRect>().enabled = true;
-			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * num6 + 140);
+			KouseiBato[7].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * count + 140);
 		}
 	}
 
@@ -4131,12 +4129,12 @@ public class menubutton : MonoBehaviour
 			se.toto[1] = 1;
 		}
 		kyarasyuusyuu(1, 6);
-		int num = syuusyuusuu;
+		int lowOwned = syuusyuusuu;
 		kyarasyuusyuu(7, 6);
-		int num2 = syuusyuusuu;
+		int midOwned = syuusyuusuu;
 		kyarasyuusyuu(13, 6);
-		int num3 = syuusyuusuu;
-		MenuTxt[11].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
+		int highOwned = syuusyuusuu;
+		MenuTxt[11].text = "収集\n(" + highOwned + "/6)\n(" + midOwned + "/6)\n(" + lowOwned + "/6)";
 		KouseiG1.SetActive(false);
 		KouseiGN.SetActive(true);
 		nokoritike(0);
@@ -4150,12 +4148,12 @@ public class menubutton : MonoBehaviour
 			se.toto[1] = 1;
 		}
 		kyarasyuusyuu(7, 6);
-		int num = syuusyuusuu;
+		int lowOwned = syuusyuusuu;
 		kyarasyuusyuu(13, 6);
-		int num2 = syuusyuusuu;
+		int midOwned = syuusyuusuu;
 		kyarasyuusyuu(19, 6);
-		int num3 = syuusyuusuu;
-		MenuTxt[12].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
+		int highOwned = syuusyuusuu;
+		MenuTxt[12].text = "収集\n(" + highOwned + "/6)\n(" + midOwned + "/6)\n(" + lowOwned + "/6)";
 		KouseiG1.SetActive(false);
 		MenuObj[7].SetActive(true);
 		nokoritike(0);
@@ -4169,12 +4167,12 @@ public class menubutton : MonoBehaviour
 			se.toto[1] = 1;
 		}
 		kyarasyuusyuu(19, 6);
-		int num = syuusyuusuu;
+		int lowOwned = syuusyuusuu;
 		kyarasyuusyuu(25, 6);
-		int num2 = syuusyuusuu;
+		int midOwned = syuusyuusuu;
 		kyarasyuusyuu(31, 6);
-		int num3 = syuusyuusuu;
-		MenuTxt[20].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
+		int highOwned = syuusyuusuu;
+		MenuTxt[20].text = "収集\n(" + highOwned + "/6)\n(" + midOwned + "/6)\n(" + lowOwned + "/6)";
 		KouseiG1.SetActive(false);
 		MenuObj[35].SetActive(true);
 		nokoritike(0);
@@ -4188,12 +4186,12 @@ public class menubutton : MonoBehaviour
 			se.toto[1] = 1;
 		}
 		kyarasyuusyuu(31, 6);
-		int num = syuusyuusuu;
+		int lowOwned = syuusyuusuu;
 		kyarasyuusyuu(37, 6);
-		int num2 = syuusyuusuu;
+		int midOwned = syuusyuusuu;
 		kyarasyuusyuu(43, 6);
-		int num3 = syuusyuusuu;
-		MenuTxt[24].text = "収集\n(" + num3 + "/6)\n(" + num2 + "/6)\n(" + num + "/6)";
+		int highOwned = syuusyuusuu;
+		MenuTxt[24].text = "収集\n(" + highOwned + "/6)\n(" + midOwned + "/6)\n(" + lowOwned + "/6)";
 		KouseiG1.SetActive(false);
 		MenuObj[39].SetActive(true);
 		nokoritike(0);
@@ -4319,7 +4317,7 @@ public class menubutton : MonoBehaviour
 		}
 		// Roll 1-100. Normal: 2% band 13-18, 14% band 7-12, else 1-6. The first branch can't
 		// trigger; ataru 1 forces a top pull.
-		int num = Random.Range(1, 101);
+		int roll = Random.Range(1, 101);
 		if (0 == battle.TekiDoro)
 		{
 			suuji.tike -= GSyurui;
@@ -4328,7 +4326,7 @@ public class menubutton : MonoBehaviour
 		rennoto = 1;
 		if (GSyurui == 1)
 		{
-			if (num <= -1)
+			if (roll <= -1)
 			{
 				kyaraitirann.sentakuID = Random.Range(19, 25);
 				// Even ids drop to the odd id below them, so odd ids are more common within a
@@ -4342,7 +4340,7 @@ public class menubutton : MonoBehaviour
 				otoyoyaku = 7;
 				destime = 1.3f;
 			}
-			else if (num <= 2 || ataru == 1)
+			else if (roll <= 2 || ataru == 1)
 			{
 				ataru = 0;
 				kyaraitirann.sentakuID = Random.Range(13, 19);
@@ -4355,7 +4353,7 @@ public class menubutton : MonoBehaviour
 				otoyoyaku = 6;
 				destime = 1f;
 			}
-			else if (num <= 16)
+			else if (roll <= 16)
 			{
 				kyaraitirann.sentakuID = Random.Range(7, 13);
 				if (kyaraitirann.sentakuID % 2 == 0 && Random.Range(1, 3) <= 1)
@@ -4385,7 +4383,7 @@ public class menubutton : MonoBehaviour
 		}
 		else if (GSyurui == 20)
 		{
-			if (num <= 3 || ataru == 1)
+			if (roll <= 3 || ataru == 1)
 			{
 				ataru = 0;
 				kyaraitirann.sentakuID = Random.Range(19, 25);
@@ -4398,7 +4396,7 @@ public class menubutton : MonoBehaviour
 				otoyoyaku = 7;
 				destime = 1.3f;
 			}
-			else if (num <= 55)
+			else if (roll <= 55)
 			{
 				kyaraitirann.sentakuID = Random.Range(13, 19);
 				if (kyaraitirann.sentakuID % 2 == 0 && Random.Range(1, 3) <= 1)
@@ -4426,7 +4424,7 @@ public class menubutton : MonoBehaviour
 		}
 		else if (GSyurui == 700)
 		{
-			if (num <= 2 || ataru == 1)
+			if (roll <= 2 || ataru == 1)
 			{
 				ataru = 0;
 				kyaraitirann.sentakuID = Random.Range(31, 37);
@@ -4439,7 +4437,7 @@ public class menubutton : MonoBehaviour
 				otoyoyaku = 7;
 				destime = 1.5f;
 			}
-			else if (num <= 45)
+			else if (roll <= 45)
 			{
 				kyaraitirann.sentakuID = Random.Range(25, 31);
 				if (kyaraitirann.sentakuID % 2 == 0 && Random.Range(1, 3) <= 1)
@@ -4472,7 +4470,7 @@ public class menubutton : MonoBehaviour
 		}
 		else if (GSyurui == 8000)
 		{
-			if (num <= 2 || ataru == 1)
+			if (roll <= 2 || ataru == 1)
 			{
 				ataru = 0;
 				kyaraitirann.sentakuID = Random.Range(43, 49);
@@ -4485,7 +4483,7 @@ public class menubutton : MonoBehaviour
 				otoyoyaku = 7;
 				destime = 1.8f;
 			}
-			else if (num <= 35)
+			else if (roll <= 35)
 			{
 				kyaraitirann.sentakuID = Random.Range(37, 43);
 				if (kyaraitirann.sentakuID % 2 == 0 && Random.Range(1, 3) <= 1)
@@ -4699,13 +4697,13 @@ public class menubutton : MonoBehaviour
 			gatyasinnkyuu[0].SetActive(true);
 			datakyara.LV[kyaraitirann.sentakuID] = 1;
 			datakyara.kyarasousuu();
-			int num = datakyara.kyarakei % 6;
-			if (num == 0)
+			int progress = datakyara.kyarakei % 6;
+			if (progress == 0)
 			{
-				num = 6;
+				progress = 6;
 			}
-			MenuTxt[9].text = "( Next Story " + num + " / 6 )";
-			if (num == 6)
+			MenuTxt[9].text = "( Next Story " + progress + " / 6 )";
+			if (progress == 6)
 			{
 				ZennMesseOpne = 100 + datakyara.kyarakei / 6;
 			}
@@ -4784,13 +4782,13 @@ public class menubutton : MonoBehaviour
 	public void sutoitirannjyunnbi()
 	{
 		datakyara.kyarasousuu();
-		int num = datakyara.kyarakei % 6;
-		num = 6 - num;
-		if (num == 0)
+		int remaining = datakyara.kyarakei % 6;
+		remaining = 6 - remaining;
+		if (remaining == 0)
 		{
-			num = 6;
+			remaining = 6;
 		}
-		MenuTxt[26].text = "新規社員あと " + num + "人" + "";
+		MenuTxt[26].text = "新規社員あと " + remaining + "人" + "";
 		if (datakyara.kyarakei == 60)
 		{
 			MenuTxt[26].text = "[コンプリート！]" + "";
@@ -4816,10 +4814,10 @@ public class menubutton : MonoBehaviour
 			MenuObj[73].SetActive(true);
 			MenuObj[74].SetActive(false);
 		}
-		int num2 = datakyara.kyarakei / 6;
+		int chapters = datakyara.kyarakei / 6;
 		for (int j = 1; j < 10; j++)
 		{
-			if (num2 > j)
+			if (chapters > j)
 			{
 				sutoObj[j].SetActive(true);
 			}
@@ -4828,8 +4826,8 @@ public class menubutton : MonoBehaviour
 				sutoObj[j].SetActive(false);
 			}
 		}
-		MenuObj[48].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 140 + 178 * num2);
-		if (140 + 178 * num2 < 1080)
+		MenuObj[48].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 140 + 178 * chapters);
+		if (140 + 178 * chapters < 1080)
 		{
 			MenuObj[48].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 1080f);
 		}
@@ -4948,21 +4946,21 @@ public class menubutton : MonoBehaviour
 	/// </summary>
 	public void helpitirannjyunnbi()
 	{
-		int num = suuji.rannku;
-		int num2 = 0;
+		int rank = suuji.rannku;
+		int hidden = 0;
 		for (int i = 0; i < 40; i++)
 		{
 			Fileitirann.id = i;
-			if ((i == 8 && num < 3) || (i == 9 && num < 3) || (i == 22 && num < 7) || (i == 23 && num < 7) || (i == 30 && num < 9) || (i == 21 && num < 15))
+			if ((i == 8 && rank < 3) || (i == 9 && rank < 3) || (i == 22 && rank < 7) || (i == 23 && rank < 7) || (i == 30 && rank < 9) || (i == 21 && rank < 15))
 			{
-				num2++;
+				hidden++;
 				continue;
 			}
 			bobj[i] = (GameObject)Resources.Load("Prefabs/FileButton");
 			GameObject gameObject = Object.Instantiate(bobj[i]);
 			gameObject.transform.SetParent(fuuiti7.transform, false);
 			Vector3 position = gameObject.transform.position;
-			position.y += (float)((double)(i - num2) * -0.85);
+			position.y += (float)((double)(i - hidden) * -0.85);
 			gameObject.transform.position = position;
 			if (HeruNew[i] == 0)
 			{
@@ -4975,7 +4973,7 @@ public class menubutton : MonoBehaviour
 				gameObject2.transform.position = position2;
 			}
 		}
-		MenuObj[56].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 290 + 136 * (Fileitirann.id - num2));
+		MenuObj[56].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 290 + 136 * (Fileitirann.id - hidden));
 		if (heruiti == 0)
 		{
 			myScrollRect6.verticalNormalizedPosition = 1f;
@@ -5112,9 +5110,9 @@ public class menubutton : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("UpgurePP" + n, 0);
 		}
-		for (int num = 1; num <= 3; num++)
+		for (int i = 1; i <= 3; i++)
 		{
-			PlayerPrefs.SetInt("kUpgurePP" + num, 0);
+			PlayerPrefs.SetInt("kUpgurePP" + i, 0);
 		}
 		PlayerPrefs.SetInt("year", 0);
 		PlayerPrefs.SetInt("month", 0);
@@ -5122,17 +5120,17 @@ public class menubutton : MonoBehaviour
 		hakenn[1] = 0;
 		hakenn[2] = 0;
 		hakenn[3] = 0;
-		for (int num2 = 1; num2 <= 3; num2++)
+		for (int i = 1; i <= 3; i++)
 		{
-			hakenn[num2] = 0;
+			hakenn[i] = 0;
 		}
-		for (int num3 = 1; num3 <= 9; num3++)
+		for (int i = 1; i <= 9; i++)
 		{
-			bato[num3] = 0;
+			bato[i] = 0;
 		}
-		for (int num4 = 1; num4 <= 3; num4++)
+		for (int i = 1; i <= 3; i++)
 		{
-			kunnrenn[num4] = 0;
+			kunnrenn[i] = 0;
 		}
 		SceneManager.LoadScene("op");
 	}
