@@ -721,7 +721,7 @@ public class menubutton : MonoBehaviour
 			hakennmesse[1].text = "" + kyarasyousai.me2;
 			// Fame shown is half the funds reward and exp is four times funds; e.g. funds 300
 			// shows fame 150 and exp 1200. The "#" format prints an empty string for 0.
-			hakennmesse[2].text = "名声：" + ((int)((float)datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 0.5f)).ToString("#") + "\n資金：" + datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] + "\nガチャチケ：" + datahakenn.Htike[datakyara.HAKE[hakennNo2]] + "\nエナジー：" + datahakenn.Hena[datakyara.HAKE[hakennNo2]] + "\nEXP：" + (datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 4).ToString("#");
+			hakennmesse[2].text = "名声：" + ((int)(datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 0.5f)).ToString("#") + "\n資金：" + datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] + "\nガチャチケ：" + datahakenn.Htike[datakyara.HAKE[hakennNo2]] + "\nエナジー：" + datahakenn.Hena[datakyara.HAKE[hakennNo2]] + "\nEXP：" + (datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 4).ToString("#");
 			hakennmesse[3].text = "■ " + "" + datahakenn.Hname[datakyara.HAKE[hakennNo2]] + " ■";
 			// Course 39 is the level cap raise, which gives no exp.
 			if (time.hakennkahi == 1 && datakyara.HAKE[hakennNo2] != 39)
@@ -877,7 +877,7 @@ public class menubutton : MonoBehaviour
 		}
 		// Resource labels and upgrade prices refresh every 0.5 s rather than every frame.
 		timeleft2 -= Time.deltaTime;
-		if ((double)timeleft2 <= 0.0)
+		if (timeleft2 <= 0f)
 		{
 			timeleft2 = 0.5f;
 			riarukakuninn();
@@ -1541,12 +1541,12 @@ public class menubutton : MonoBehaviour
 		// applies to every lower level.
 		if (tier >= 4)
 		{
-			sikinn = (int)((float)sikinn * 2f);
-			tike = (int)((float)tike * 1.5f);
+			sikinn = (int)(sikinn * 2f);
+			tike = (int)(tike * 1.5f);
 		}
 		else if (tier >= 1)
 		{
-			sikinn = (int)((float)sikinn * 1.5f);
+			sikinn = (int)(sikinn * 1.5f);
 		}
 		Barunn.sikinn = sikinn;
 		Barunn.tike = tike;
@@ -2381,8 +2381,8 @@ public class menubutton : MonoBehaviour
 				Vector3 position = gameObject.transform.position;
 				// Column j at x = 0.9j - 2.3, row i at y = -1.5i + 5.5; e.g. row 1, col 1 is
 				// (-1.4, 4.0).
-				position.x += (float)((double)j * 0.9 - 2.3);
-				position.y += (float)((double)i * -1.5 + 5.5);
+				position.x += (float)(j * 0.9 - 2.3);
+				position.y += (float)(i * -1.5 + 5.5);
 				gameObject.transform.position = position;
 				component = gameObject.GetComponent<Image>();
 				keisann.reakeisann(staffId);
@@ -2401,7 +2401,7 @@ public class menubutton : MonoBehaviour
 			GameObject gameObject2 = Object.Instantiate(bobj[i]);
 			gameObject2.transform.SetParent(fuuiti5.transform, false);
 			Vector3 position2 = gameObject2.transform.position;
-			position2.y += (float)((double)i * -1.5 + 0.8);
+			position2.y += (float)(i * -1.5 + 0.8);
 			gameObject2.transform.position = position2;
 		}
 	}
@@ -3201,7 +3201,7 @@ public class menubutton : MonoBehaviour
 			GameObject gameObject = Object.Instantiate(bobj[j]);
 			gameObject.transform.SetParent(fuuiti3.transform, false);
 			Vector3 position = gameObject.transform.position;
-			position.y += (float)((double)j * 1.7);
+			position.y += (float)(j * 1.7);
 			gameObject.transform.position = position;
 		}
 		KouseiH[3].GetComponent<RectTransform>().sizeDelta = new Vector2(960f, 272 * count + 140);
@@ -3740,7 +3740,7 @@ public class menubutton : MonoBehaviour
 				GameObject gameObject = Object.Instantiate(bobj[i]);
 				gameObject.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position = gameObject.transform.position;
-				position.y += (float)((double)i * 1.8);
+				position.y += (float)(i * 1.8);
 				position.x += 0.1f;
 				gameObject.transform.position = position;
 			}
@@ -3799,7 +3799,7 @@ public class menubutton : MonoBehaviour
 				GameObject gameObject2 = Object.Instantiate(bobj[l]);
 				gameObject2.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position2 = gameObject2.transform.position;
-				position2.y += (float)((double)(l - skipped) * 1.7);
+				position2.y += (float)((l - skipped) * 1.7);
 				gameObject2.transform.position = position2;
 			}
 			SentakuKaisya = 100;
@@ -3832,7 +3832,7 @@ public class menubutton : MonoBehaviour
 				GameObject gameObject3 = Object.Instantiate(bobj[i]);
 				gameObject3.transform.SetParent(fuuiti2.transform, false);
 				Vector3 position3 = gameObject3.transform.position;
-				position3.y += (float)((double)i * 1.7);
+				position3.y += (float)(i * 1.7);
 				gameObject3.transform.position = position3;
 			}
 			KouseiB1.SetActive(false);
@@ -4007,19 +4007,19 @@ public class menubutton : MonoBehaviour
 			{
 				// Training price: up to level 10 it is 50(L+1), then cubic, then quartic with a
 				// rising factor; e.g. L 5 costs 300, L 20 costs 80000.
-				kupgurekane[i] = (int)((float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * 4f);
+				kupgurekane[i] = (int)((float)kUpgure[i] * kUpgure[i] * kUpgure[i] * kUpgure[i] * 4f);
 			}
 			else if (kUpgure[i] >= 40)
 			{
-				kupgurekane[i] = (int)((float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * 2f);
+				kupgurekane[i] = (int)((float)kUpgure[i] * kUpgure[i] * kUpgure[i] * kUpgure[i] * 2f);
 			}
 			else if (kUpgure[i] >= 30)
 			{
-				kupgurekane[i] = (int)((float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * 1f);
+				kupgurekane[i] = (int)((float)kUpgure[i] * kUpgure[i] * kUpgure[i] * kUpgure[i] * 1f);
 			}
 			else if (kUpgure[i] >= 20)
 			{
-				kupgurekane[i] = (int)((float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * (float)kUpgure[i] * 0.5f);
+				kupgurekane[i] = (int)((float)kUpgure[i] * kUpgure[i] * kUpgure[i] * kUpgure[i] * 0.5f);
 			}
 			else if (kUpgure[i] > 10)
 			{
@@ -4871,7 +4871,7 @@ public class menubutton : MonoBehaviour
 				GameObject gameObject = Object.Instantiate(bobj[i]);
 				gameObject.transform.SetParent(fuuiti6.transform, false);
 				Vector3 position = gameObject.transform.position;
-				position.y += (float)((double)i * -0.9);
+				position.y += (float)(i * -0.9);
 				gameObject.transform.position = position;
 				if (KeyNew[i] == 0)
 				{
@@ -4960,7 +4960,7 @@ public class menubutton : MonoBehaviour
 			GameObject gameObject = Object.Instantiate(bobj[i]);
 			gameObject.transform.SetParent(fuuiti7.transform, false);
 			Vector3 position = gameObject.transform.position;
-			position.y += (float)((double)(i - hidden) * -0.85);
+			position.y += (float)((i - hidden) * -0.85);
 			gameObject.transform.position = position;
 			if (HeruNew[i] == 0)
 			{
