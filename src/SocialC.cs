@@ -83,7 +83,7 @@ public class SocialC : MonoBehaviour
 		}
 		else if (id == 3)
 		{
-			text = "『" + databatoru.Bname[battle.BatoId] + "』に勝利したよ！\n" + "与えたダメージ：" + battle.SouDameMikata + "";
+			text = "『" + databatoru.Bname[battle.BatoId] + "』に勝利したよ！\n" + "与えたダメージ：" + battle.SouDameMikata;
 		}
 		else if (id == 4)
 		{

@@ -722,7 +722,7 @@ public class menubutton : MonoBehaviour
 			// Fame shown is half the funds reward and exp is four times funds; e.g. funds 300
 			// shows fame 150 and exp 1200. The "#" format prints an empty string for 0.
 			hakennmesse[2].text = "名声：" + ((int)(datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 0.5f)).ToString("#") + "\n資金：" + datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] + "\nガチャチケ：" + datahakenn.Htike[datakyara.HAKE[hakennNo2]] + "\nエナジー：" + datahakenn.Hena[datakyara.HAKE[hakennNo2]] + "\nEXP：" + (datahakenn.Hsikinn[datakyara.HAKE[hakennNo2]] * 4).ToString("#");
-			hakennmesse[3].text = "■ " + "" + datahakenn.Hname[datakyara.HAKE[hakennNo2]] + " ■";
+			hakennmesse[3].text = "■ " + datahakenn.Hname[datakyara.HAKE[hakennNo2]] + " ■";
 			// Course 39 is the level cap raise, which gives no exp.
 			if (time.hakennkahi == 1 && datakyara.HAKE[hakennNo2] != 39)
 			{
@@ -2253,23 +2253,23 @@ public class menubutton : MonoBehaviour
 		}
 		if (menuiti == 0)
 		{
-			baatext.text = "社員を選択" + "";
+			baatext.text = "社員を選択";
 		}
 		else if (menuiti == 1)
 		{
-			baatext.text = "社員を選択" + "";
+			baatext.text = "社員を選択";
 		}
 		else if (menuiti == 2)
 		{
-			baatext.text = "社員を選択" + "";
+			baatext.text = "社員を選択";
 		}
 		else if (menuiti == 3 && 1 <= kunnrennNo)
 		{
-			baatext.text = "社員を選択" + "";
+			baatext.text = "社員を選択";
 		}
 		else if (menuiti == 3)
 		{
-			baatext.text = "社員一覧" + "";
+			baatext.text = "社員一覧";
 			MenuObj[0].SetActive(false);
 		}
 		souto.syurui--;
@@ -3621,84 +3621,84 @@ public class menubutton : MonoBehaviour
 	public void batobuttonTuujyou(int i)
 	{
 		SentakuKaisya = 0;
-		MenuTxt[2].text = "センセーの家周辺" + "";
+		MenuTxt[2].text = "センセーの家周辺";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou2(int i)
 	{
 		SentakuKaisya = 1;
-		MenuTxt[2].text = "ノンビリ街" + "";
+		MenuTxt[2].text = "ノンビリ街";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou3(int i)
 	{
 		SentakuKaisya = 2;
-		MenuTxt[2].text = "サムイ村" + "";
+		MenuTxt[2].text = "サムイ村";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou4(int i)
 	{
 		SentakuKaisya = 3;
-		MenuTxt[2].text = "忘却の森" + "";
+		MenuTxt[2].text = "忘却の森";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou5(int i)
 	{
 		SentakuKaisya = 4;
-		MenuTxt[2].text = "ホットシティ" + "";
+		MenuTxt[2].text = "ホットシティ";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou6(int i)
 	{
 		SentakuKaisya = 5;
-		MenuTxt[2].text = "アイスフィールド" + "";
+		MenuTxt[2].text = "アイスフィールド";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou7(int i)
 	{
 		SentakuKaisya = 6;
-		MenuTxt[2].text = "果ての村" + "";
+		MenuTxt[2].text = "果ての村";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou8(int i)
 	{
 		SentakuKaisya = 7;
-		MenuTxt[2].text = "消滅都市" + "";
+		MenuTxt[2].text = "消滅都市";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou9(int i)
 	{
 		SentakuKaisya = 8;
-		MenuTxt[2].text = "ラストヘブン" + "";
+		MenuTxt[2].text = "ラストヘブン";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyou10(int i)
 	{
 		SentakuKaisya = 9;
-		MenuTxt[2].text = string.Empty + "";
+		MenuTxt[2].text = string.Empty;
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyouS(int i)
 	{
 		SentakuKaisya = 190;
-		MenuTxt[2].text = "解放試験" + "";
+		MenuTxt[2].text = "解放試験";
 		batobuttonkyoutuu(i);
 	}
 
 	public void batobuttonTuujyouR(int i)
 	{
 		SentakuKaisya = 100;
-		MenuTxt[2].text = "レア限定" + "";
+		MenuTxt[2].text = "レア限定";
 		batobuttonkyoutuu(i);
 	}
 
@@ -3926,7 +3926,7 @@ public class menubutton : MonoBehaviour
 		SentakuText[0].text = "消費エナジーを10倍にして、味方の\n全ステータスを30%アップしてバトル!\n<size=46><color=#ddddddff>（消費エナジー：" + battle.EnaNow * 10 + ")</color></size>";
 		Senntakusi[0].SetActive(true);
 		MenuObj[40].SetActive(true);
-		if (suuji.enaji >= battle.EnaNow * 10 & (SentakuKaisya != 999))
+		if (suuji.enaji >= battle.EnaNow * 10 && SentakuKaisya != 999)
 		{
 			MenuObj[43].SetActive(false);
 		}
@@ -4110,7 +4110,7 @@ public class menubutton : MonoBehaviour
 				}
 				else
 				{
-					ksuteC[i].text = "Exp " + datakyara.EXP[kunnrenn[i]] + "/" + datakyara.hituExp + "";
+					ksuteC[i].text = "Exp " + datakyara.EXP[kunnrenn[i]] + "/" + datakyara.hituExp;
 				}
 			}
 			else
@@ -4788,10 +4788,10 @@ public class menubutton : MonoBehaviour
 		{
 			remaining = 6;
 		}
-		MenuTxt[26].text = "新規社員あと " + remaining + "人" + "";
+		MenuTxt[26].text = "新規社員あと " + remaining + "人";
 		if (datakyara.kyarakei == 60)
 		{
-			MenuTxt[26].text = "[コンプリート！]" + "";
+			MenuTxt[26].text = "[コンプリート！]";
 		}
 		for (int i = 0; i < 10; i++)
 		{
