@@ -52,9 +52,9 @@ public class battle : MonoBehaviour
 	/// </summary>
 	void tatakau()
 	{
-		int num = (menubutton.batotagu - 1) * 3;
+		int offset = (menubutton.batotagu - 1) * 3;
 		int mikata = 0;
-		for (int i = 1 + num; i <= 3 + num; i++)
+		for (int i = 1 + offset; i <= 3 + offset; i++)
 		{
 			mikata += datakyara.SE[menubutton.bato[i]];
 		}
@@ -93,7 +93,7 @@ public class battle : MonoBehaviour
 			PlayerPrefs.SetInt("ExpNowPP", menubutton.ExpNow);
 		}
 		exptext.text = "EXP：" + exp;
-		for (int i = 1 + num; i <= 3 + num; i++)
+		for (int i = 1 + offset; i <= 3 + offset; i++)
 		{
 			if (menubutton.bato[i] > 0)
 			{
